@@ -324,7 +324,7 @@ public class LevelManager : MonoBehaviour
     void SetaLevel(int current_level) {
         level=current_level;
         time_shoot=saveload.GetComponent<SaveLoadData>().time_shoot;
-        dano=saveload.GetComponent<SaveLoadData>().dano/100;
+        dano=saveload.GetComponent<SaveLoadData>().dano/100f;
         minStartHealth= 1 + level/2;
         maxStartHelth= 4 + 4*level;
         maxSize=1+ level/2;

@@ -1,0 +1,72 @@
+/*
+ * Stand-in for Unity Ads (UnityEngine.Advertisements): after Initialize, every placement is ready from the next
+ * frame on; Show plays the video through and reports Finished (Skipped when the viewer closes it early, as
+ * AdvertisementHost says), and the next video is ready a frame later.
+ */
+using System;
+
+namespace UnityEngine.Advertisements
+{
+    public enum ShowResult
+    {
+        Failed,
+        Skipped,
+        Finished
+    }
+
+    public class ShowOptions
+    {
+        public Action<ShowResult> resultCallback { get; set; }
+    }
+
+    public static class Advertisement
+    {
+        public static bool isInitialized
+        {
+            get { return AdvertisementHost.initialized; }
+        }
+
+        public static void Initialize(string gameId, bool testMode)
+        {
+            AdvertisementHost.initialized = true;
+            AdvertisementHost.readyAfterFrame = Time.frameCount;
+        }
+
+        public static bool IsReady(string placementId)
+        {
+            return AdvertisementHost.initialized && Time.frameCount > AdvertisementHost.readyAfterFrame;
+        }
+
+        public static void Show(string placementId, ShowOptions options)
+        {
+            if (!IsReady(placementId))
+            {
+                options?.resultCallback?.Invoke(ShowResult.Failed);
+                return;
+            }
+            AdvertisementHost.readyAfterFrame = Time.frameCount;
+            options?.resultCallback?.Invoke(AdvertisementHost.CompleteVideos ? ShowResult.Finished : ShowResult.Skipped);
+        }
+    }
+
+    // Host-only controls of the Unity Ads stand-in (not part of its API) and the state behind it, cleared by Host.Reset().
+    public static class AdvertisementHost
+    {
+        // Whether a shown video is watched to the end (Finished); false: the viewer skips it.
+        public static bool CompleteVideos = true;
+
+        internal static bool initialized;
+        internal static int readyAfterFrame;
+
+        static AdvertisementHost()
+        {
+            Host.Resetting += Reset;
+        }
+
+        static void Reset()
+        {
+            CompleteVideos = true;
+            initialized = false;
+        }
+    }
+}

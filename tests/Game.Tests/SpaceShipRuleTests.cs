@@ -1,0 +1,90 @@
+// Issue 5's rules of the free-mode round, and issue 9's mends (the homing missile's is held by SpaceShipTests'
+// MissileAndEnemyBulletTakeHealthAndARammingAsteroidTakes50).
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+using static SpaceShipTests;
+
+public class SpaceShipRuleTests
+{
+    static int Private(object target, string field) => (int)target.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
+
+    [Theory]
+    [InlineData(1, 70, 1, 8, 1, 5)]
+    [InlineData(9, 230, 5, 40, 5, 5)]
+    [InlineData(100, 2050, 51, 404, 5, 12)]
+    public void LevelSetsHealthStartHealthSizeAndObjectCaps(int level, int maxHealth, int minStart, int maxStart, int maxSize, int maxObjects)
+    {
+        TestHost.Start();
+        Host.Run(3);
+        SaveLoadData.instance.level = level;
+        TestHost.Click("freeGame");
+        Host.Run(2);
+        Assert.Equal(level, Level.level);
+        Assert.Equal(maxHealth, Level.maxLevelHealth);
+        Assert.Equal(minStart, Private(Level, "minStartHealth"));
+        Assert.Equal(maxStart, Private(Level, "maxStartHelth"));
+        Assert.Equal(maxSize, Private(Level, "maxSize"));
+        Assert.Equal(maxObjects, Private(Level, "maxObjects"));
+        Assert.Equal(3, Level.time_shoot);
+        Assert.Equal(1, Level.dano);
+    }
+
+    [Fact]
+    public void AdaptiveLevelGradesTheTimeAndAveragesTheLastFiveRuns()
+    {
+        EnterRound(tap: false);
+        var adaptive = GameObject.Find("AdaptativeManager").GetComponent<DificuldadeAdaptativa>();
+        var save = SaveLoadData.instance;
+        Assert.Equal(new[] { 3, 2, 2, 3, 3 }, new[] { 29, 30, 60, 120, 240 }.Select(adaptive.DefineNivelAdapativo));
+        Assert.Equal(new[] { 1, 2, 3, 4, 5 }, new[] { save.medicao1, save.medicao2, save.medicao3, save.medicao4, save.medicao5 });
+        Assert.Equal(4, adaptive.DefineNivelAdapativo(1000));
+        Assert.Equal(4, save.nivel_adaptativo);
+    }
+
+    // Issue 9: the reward must match the "$500 Free?" offer for 70 % to 90 % of the level's health spent.
+    [Fact]
+    public void VideoOfferAndRewardFollowTheShareOfTheLevelSpent()
+    {
+        EnterRound();
+        Ship.healthAmount = 0;
+        Host.Run(2.5f);
+        var ads = GameObject.Find("Adsmanager").GetComponent<AdsManager>();
+        foreach (var (percent, offer, reward) in new[] { (10, "$100 Free?", 100), (30, "$200 Free?", 200), (60, "$300 Free?", 300), (80, "$500 Free?", 500), (95, "$1K Free?", 1000) })
+        {
+            Level.TotalLevelHealth = Level.maxLevelHealth * percent / 100;
+            Host.Step();
+            Assert.Equal(offer, Tmp("txtVideoReward"));
+            Assert.Equal(reward, ads.reward);
+        }
+    }
+
+    [Fact]
+    public void PickUpsStopAtTheirCapsAndARepeatedPickUpRestartsItsTimer()
+    {
+        EnterRound();
+        Level.TotalLevelHealth = Level.maxLevelHealth; // no more spawns
+        for (int i = 0; i < 6; i++) Pick(Level.BioHazzard);
+        Assert.Equal(Ship.max_qtd_biohazzard, Ship.qtd_biohazzard);
+        Pick(Level.Escudo);
+        Pick(Level.Gun_power);
+        Host.Run(6);
+        Pick(Level.Escudo);
+        Host.Run(6);
+        Assert.True(Ship.escudo_ativado);
+        Assert.False(Ship.gunpower_ativado);
+        Host.Run(4.1f);
+        Assert.False(Ship.escudo_ativado);
+    }
+
+    // Issue 9: EnemyControl.Start picks laser_enemy k+1 for case k, so laser_enemy2 is fired too.
+    [Fact]
+    public void EnemiesFireEachOfTheirFiveLasers()
+    {
+        EnterRound();
+        for (int i = 0; i < 50; i++) Spawn(Level.Enemy1, new Vector3(-8 + i % 10 * 1.8f, 4 + i / 10 * 2.2f, 1));
+        Host.Run(2.1f);
+        Assert.All(Enumerable.Range(1, 5), k => Assert.NotEmpty(Named("laser_enemy" + k + "(Clone)")));
+    }
+}
