@@ -81,7 +81,8 @@ public static class Program
                 return true;
             case "load":
                 if (argument == null || !Host.HasScene(argument)) return false;
-                SceneManager.LoadScene(argument);
+                // Loads now, in place of any load the scripts still have pending (the loading screen's).
+                Host.LoadScene(argument);
                 Host.Step();
                 return true;
             case "peer":

@@ -106,7 +106,7 @@ public class EnemyControl : MonoBehaviour {
 			laser_enemy = laser_enemy1;
 			break;
 		case 1:
-			laser_enemy = laser_enemy1;
+			laser_enemy = laser_enemy2;
 			break;
 		case 2:
 			laser_enemy = laser_enemy3;

@@ -520,7 +520,7 @@ public class GeneralManager : MonoBehaviour
         if (perc >= 70f)
         {
             videoReward.GetComponentInChildren<TextMeshProUGUI>().text = "$500 Free?";
-            adsmanager.GetComponent<AdsManager>().reward = 1000;
+            adsmanager.GetComponent<AdsManager>().reward = 500;
         }
         if (perc >= 90f)
         {

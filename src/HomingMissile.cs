@@ -95,12 +95,12 @@ public class HomingMissile : MonoBehaviour
 
             if (coll.gameObject.GetComponent<Spaceship>().healthAmount <= 0)
             {
-                Instantiate(explosion, hit.transform.position, Quaternion.identity);
+                Instantiate(explosion, hit.transform != null ? hit.transform.position : transform.position, Quaternion.identity);
                 Destroy(gameObject);
             }
             else
             {
-                Instantiate(explosion, hit.transform.position, Quaternion.identity);
+                Instantiate(explosion, hit.transform != null ? hit.transform.position : transform.position, Quaternion.identity);
                 Destroy(gameObject);
             }
            
@@ -111,13 +111,13 @@ public class HomingMissile : MonoBehaviour
 
             if (coll.gameObject.GetComponent<EnemyControl>().healthAmount <= 0)
             {
-                Instantiate(explosion, hit.transform.position, Quaternion.identity);
+                Instantiate(explosion, hit.transform != null ? hit.transform.position : transform.position, Quaternion.identity);
                 Destroy(gameObject);
                 Destroy(coll.gameObject);
             }
             else
             {
-                Instantiate(explosion, hit.transform.position, Quaternion.identity);
+                Instantiate(explosion, hit.transform != null ? hit.transform.position : transform.position, Quaternion.identity);
                 Destroy(gameObject);
             }
         }
@@ -128,13 +128,13 @@ public class HomingMissile : MonoBehaviour
 
             if (coll.gameObject.GetComponent<Asteroide>().healthAmount <= 0)
             {
-                Instantiate(explosion, hit.transform.position, Quaternion.identity);
+                Instantiate(explosion, hit.transform != null ? hit.transform.position : transform.position, Quaternion.identity);
                 Destroy(gameObject);
                 Destroy(coll.gameObject);
             }
             else
             {
-                Instantiate(explosion, hit.transform.position, Quaternion.identity);
+                Instantiate(explosion, hit.transform != null ? hit.transform.position : transform.position, Quaternion.identity);
                 Destroy(gameObject);
             }
         }

@@ -96,17 +96,17 @@ public class ModalFimJogoManager : MonoBehaviour
             Button1.onClick.AddListener(YesEvent);
             // Listeners run in the order added, so the caller's callback runs before ClosePanel.
             Button1.onClick.AddListener(ClosePanel);
-            Button1.GetComponentInChildren<TextMeshProUGUI>().text = "Yes"; ;
+            Button1.GetComponentInChildren<TextMeshProUGUI>(true).text = "Yes"; ;
 
             Button2.onClick.RemoveAllListeners();
             Button2.onClick.AddListener(NoEvent);
             Button2.onClick.AddListener(ClosePanel);
-            Button2.GetComponentInChildren<TextMeshProUGUI>().text = "No"; ;
+            Button2.GetComponentInChildren<TextMeshProUGUI>(true).text = "No"; ;
 
             Button3.onClick.RemoveAllListeners();
             Button3.onClick.AddListener(CancelEvent);
             Button3.onClick.AddListener(ClosePanel);
-            Button3.GetComponentInChildren<TextMeshProUGUI>().text = "Cancel"; ;
+            Button3.GetComponentInChildren<TextMeshProUGUI>(true).text = "Cancel"; ;
 
             Button1.gameObject.SetActive(true);
             Button2.gameObject.SetActive(true);
@@ -118,12 +118,12 @@ public class ModalFimJogoManager : MonoBehaviour
             Button1.onClick.RemoveAllListeners();
             Button1.onClick.AddListener(YesEvent);
             Button1.onClick.AddListener(ClosePanel);
-            Button1.GetComponentInChildren<TextMeshProUGUI>().text = "Yes"; ;
+            Button1.GetComponentInChildren<TextMeshProUGUI>(true).text = "Yes"; ;
 
             Button2.onClick.RemoveAllListeners();
             Button2.onClick.AddListener(NoEvent);
             Button2.onClick.AddListener(ClosePanel);
-            Button2.GetComponentInChildren<TextMeshProUGUI>().text = "No"; ;
+            Button2.GetComponentInChildren<TextMeshProUGUI>(true).text = "No"; ;
 
             // Button3 is cleared and hidden so an old Cancel callback cannot fire.
             Button3.onClick.RemoveAllListeners();
@@ -140,7 +140,7 @@ public class ModalFimJogoManager : MonoBehaviour
             Button2.onClick.RemoveAllListeners();
             Button2.onClick.AddListener(OkEvent);
             Button2.onClick.AddListener(ClosePanel);
-            Button2.GetComponentInChildren<TextMeshProUGUI>().text = "Ok";
+            Button2.GetComponentInChildren<TextMeshProUGUI>(true).text = "Ok";
 
             Button3.onClick.RemoveAllListeners();
 
@@ -172,14 +172,14 @@ public class ModalFimJogoManager : MonoBehaviour
             Button1.onClick.RemoveAllListeners();
             Button1.onClick.AddListener(OkEvent);
             Button1.onClick.AddListener(ClosePanel);
-            Button1.GetComponentInChildren<TextMeshProUGUI>().text = "Ok";
+            Button1.GetComponentInChildren<TextMeshProUGUI>(true).text = "Ok";
 
             Button2.onClick.RemoveAllListeners();
 
             Button3.onClick.RemoveAllListeners();
             Button3.onClick.AddListener(CancelEvent);
             Button3.onClick.AddListener(ClosePanel);
-            Button3.GetComponentInChildren<TextMeshProUGUI>().text = "Cancel";
+            Button3.GetComponentInChildren<TextMeshProUGUI>(true).text = "Cancel";
 
             Button1.gameObject.SetActive(true);
             Button2.gameObject.SetActive(false);

@@ -131,7 +131,11 @@ public static class EnemiesScene
         health.AddComponent<TextMesh>();
         health.AddComponent<LayerControlText>();
 
-        Kit.Image("Controle_botoes", canvas).gameObject.AddComponent<Controle_botoes>();
+        // A hold button at the bottom right of the screen (UI positions are in pixels).
+        var button = Kit.Image("Controle_botoes", canvas);
+        button.transform.position = new Vector3(620, 120);
+        button.rectTransform.sizeDelta = new Vector2(160, 160);
+        button.gameObject.AddComponent<Controle_botoes>();
         Kit.Obj("Angulos").AddComponent<Angulos>();
         Kit.Obj("Coroutine_test").AddComponent<Coroutine_test>();
     }

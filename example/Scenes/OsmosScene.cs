@@ -14,7 +14,8 @@ public static class OsmosScene
         var camera = Kit.Camera(5f);
         var zoom = camera.gameObject.AddComponent<PinchZoom_Pan>();
         zoom.camera1 = camera;
-        zoom.joystick = Kit.Obj("joystick").AddComponent<Joystick>();
+        var canvas = Kit.Canvas();
+        zoom.joystick = Stick("joystick", canvas, new Vector3(120, 120)).AddComponent<Joystick>();
         zoom.joyC = Kit.Obj("joyC").AddComponent<JoyControl>();
 
         var osmos = Cell("osmos", "Player", Vector3.zero, 1f);
@@ -29,7 +30,15 @@ public static class OsmosScene
         control.scene_name = "Osmos";
         control.osmos = osmos;
         control.camera1 = camera;
-        control.VirtualJoystick = Kit.Obj("VirtualJoystick", Kit.Canvas()).AddComponent<VirtualJoystick>();
+        control.VirtualJoystick = Stick("VirtualJoystick", canvas, new Vector3(600, 120)).AddComponent<VirtualJoystick>();
+    }
+
+    // An on-screen stick: an image on the canvas at a screen pixel.
+    static GameObject Stick(string name, Transform canvas, Vector3 pixel)
+    {
+        var stick = Kit.Image(name, canvas).gameObject;
+        stick.transform.position = pixel;
+        return stick;
     }
 
     // A round cell of diameter 1 at `scale`, floating (no gravity).

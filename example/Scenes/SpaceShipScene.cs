@@ -9,8 +9,8 @@ using TMPro;
 
 public static class SpaceShipScene
 {
-    // Layers of the project's physics settings: pick-ups and the player's shots and shield beside the ship (14) and
-    // the hostiles (18) that the scripts name; shots and pick-ups pass through the shield.
+    // Layers of the project's physics settings: the scripts name the ship's (14) and the hostiles' (18), which spawn
+    // ignoring the pick-ups' (12); the player's shots (13) and the pick-ups pass through the shield (15).
     const int PickupLayer = 12, ShotLayer = 13, ShipLayer = 14, ShieldLayer = 15, HostileLayer = 18;
 
     public static void Build()
@@ -30,7 +30,6 @@ public static class SpaceShipScene
         moeda.AddComponent<AudioSource>();
         moeda.AddComponent<MoedaControl>().texto = points;
         var magnet = Kit.Prefab("MagnetObject");
-        magnet.AddComponent<SpriteRenderer>();
 
         var bala = Body(Kit.Prefab("bala"), 0.2f, true, ShotLayer);
         bala.AddComponent<MoveBala>();
@@ -143,7 +142,6 @@ public static class SpaceShipScene
         general.nave9_1 = ships[24]; general.nave9_2 = ships[25]; general.nave9_3 = ships[26];
         general.nave10_1 = ships[27]; general.nave10_2 = ships[28]; general.nave10_3 = ships[29];
         general.explosion = explosion;
-        general.HB = hb;
 
         // Backgrounds: one quad and one planet of each set is shown.
         general.Quad1 = Background("Quad1", false); general.Quad2 = Background("Quad2", false);
@@ -166,7 +164,6 @@ public static class SpaceShipScene
         level.asteroid_level2 = asteroids[2];
         level.asteroid_level3 = asteroids[3];
         level.targetIndicatorEnemy = arrow;
-        level.targetIndicatorObjective = arrow;
         level.HB = hb;
         level.Enemy1 = enemies[0];
         level.Enemy2 = enemies[1];

@@ -34,6 +34,8 @@ namespace UnityEngine
 
         public T GetComponentInChildren<T>() => gameObjectValue.GetComponentInChildren<T>();
 
+        public T GetComponentInChildren<T>(bool includeInactive) => gameObjectValue.GetComponentInChildren<T>(includeInactive);
+
         public T GetComponentInParent<T>() => gameObjectValue.GetComponentInParent<T>();
     }
 

@@ -110,16 +110,18 @@ namespace UnityEngine
 
         public T GetComponentInChildren<T>() => (T)(object)GetComponentInChildren(typeof(T));
 
-        public Component GetComponentInChildren(Type type)
+        public T GetComponentInChildren<T>(bool includeInactive) => (T)(object)GetComponentInChildren(typeof(T), includeInactive);
+
+        public Component GetComponentInChildren(Type type, bool includeInactive = false)
         {
-            if (!activeInHierarchy)
+            if (!includeInactive && !activeInHierarchy)
                 return null;
             Component found = GetComponent(type);
             if (found != null)
                 return found;
             foreach (Transform child in transformValue.children)
             {
-                found = child.gameObject.GetComponentInChildren(type);
+                found = child.gameObject.GetComponentInChildren(type, includeInactive);
                 if (found != null)
                     return found;
             }

@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
 
 namespace UnityEngine
@@ -45,6 +46,7 @@ namespace UnityEngine
         private static readonly List<(string name, LoadSceneMode mode, AsyncOperation operation)> asyncLoads =
             new List<(string name, LoadSceneMode mode, AsyncOperation operation)>();
         private static readonly List<MonoBehaviour> mousePressed = new List<MonoBehaviour>();
+        private static readonly List<MonoBehaviour> pointerPressed = new List<MonoBehaviour>();
 
         // input queued by the host, applied one finger event per frame
         private static readonly Queue<Vector2?> fingerEvents = new Queue<Vector2?>();
@@ -133,6 +135,7 @@ namespace UnityEngine
             timers.Clear();
             pendingDestroys.Clear();
             mousePressed.Clear();
+            pointerPressed.Clear();
             building = false;
             activeSceneName = "";
             pendingSceneName = null;
@@ -539,12 +542,15 @@ namespace UnityEngine
             foreach (MonoBehaviour script in awakes)
                 Awaken(script);
             SceneManager.FireSceneLoaded(new Scene(name), mode);
+            // what Awake destroyed (a second singleton) goes before any Start
+            RunDestroys();
         }
 
         // ---- mouse ----
 
         private static void SendMouseMessages()
         {
+            SendPointerEvents();
             if (Input.GetMouseButtonDown(0))
             {
                 mousePressed.Clear();
@@ -570,6 +576,38 @@ namespace UnityEngine
                     if (script.IsLive(true))
                         Send(script, "OnMouseUp");
                 mousePressed.Clear();
+            }
+        }
+
+        // The EventSystem's part for UI: a press goes to the pointer handlers whose RectTransform (sizeDelta pixels
+        // around its position) holds the finger; the drags and the release go to the ones pressed.
+        private static void SendPointerEvents()
+        {
+            PointerEventData data = new PointerEventData(null) { position = Input.mousePosition };
+            if (Input.GetMouseButtonDown(0))
+            {
+                pointerPressed.Clear();
+                foreach (MonoBehaviour script in LiveScripts(true))
+                    if (script is IPointerDownHandler && script.transform is RectTransform rect
+                        && Mathf.Abs(data.position.x - rect.position.x) <= rect.sizeDelta.x / 2
+                        && Mathf.Abs(data.position.y - rect.position.y) <= rect.sizeDelta.y / 2)
+                    {
+                        pointerPressed.Add(script);
+                        Send(script, "OnPointerDown", data);
+                    }
+            }
+            else if (Input.GetMouseButton(0) && Input.GetTouch(0).phase == TouchPhase.Moved)
+            {
+                foreach (MonoBehaviour script in pointerPressed.ToList())
+                    if (script is IDragHandler && script.IsLive(true))
+                        Send(script, "OnDrag", data);
+            }
+            else if (Input.GetMouseButtonUp(0))
+            {
+                foreach (MonoBehaviour script in pointerPressed.ToList())
+                    if (script is IPointerUpHandler && script.IsLive(true))
+                        Send(script, "OnPointerUp", data);
+                pointerPressed.Clear();
             }
         }
     }

@@ -367,22 +367,15 @@ namespace UnityEngine
 
     public struct LayerMask
     {
+        // Unity's built-in layers and the project's own (meteor_flame at 7, linha_ataque next).
         private static readonly List<string> layerNames = new List<string>
         {
-            "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI", "", "",
+            "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI", "", "meteor_flame", "linha_ataque",
         };
 
-        // Unity's built-in layers keep their numbers; a project layer gets the next free user layer (8 on) the
-        // first time its name is asked for.
         public static int NameToLayer(string layerName)
         {
-            int index = layerNames.IndexOf(layerName);
-            if (index >= 0 && layerName != "")
-                return index;
-            if (layerNames.Count >= 32 || string.IsNullOrEmpty(layerName))
-                return -1;
-            layerNames.Add(layerName);
-            return layerNames.Count - 1;
+            return string.IsNullOrEmpty(layerName) ? -1 : layerNames.IndexOf(layerName);
         }
     }
 

@@ -137,5 +137,7 @@ namespace UnityEngine
 
     public sealed class RectTransform : Transform
     {
+        // The element's width and height in pixels (Unity's default for a new one).
+        public Vector2 sizeDelta = new Vector2(100f, 100f);
     }
 }

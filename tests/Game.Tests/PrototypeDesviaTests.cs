@@ -64,14 +64,14 @@ public class PrototypeDesviaTests
         Assert.True(previous == null);
 
         // From 1 s on, meteors come from outside the view, each with an arrow pointing at it and a health bar following it.
-        while (Time.time < 1.05f) Host.Step();
+        while (GameObject.FindGameObjectsWithTag("asteroide").Length == 0) Host.Step();
         var meteors = GameObject.FindGameObjectsWithTag("asteroide");
         Assert.InRange(meteors.Length, 1, 2);
-        Assert.All(meteors, meteor => Assert.True(Mathf.Abs(meteor.transform.position.x) > 8.5f || Mathf.Abs(meteor.transform.position.y) > 15.5f));
+        Assert.All(meteors, meteor => Assert.True(Mathf.Abs(meteor.transform.position.x) >= 9 && Mathf.Abs(meteor.transform.position.y) >= 16));
         var arrows = GameObject.FindGameObjectsWithTag("arrow").Select(arrow => arrow.GetComponent<Targetindicator>().target.gameObject).ToList();
-        Assert.True(arrows.Count == meteors.Length && meteors.All(arrows.Contains));
         var bars = Host.SceneObjects.Where(o => o.name == "bar").Select(bar => bar.GetComponent<HealthBar>()).ToList();
-        Assert.Equal(meteors.Length, bars.Count);
+        Assert.True(arrows.Count == meteors.Length && bars.Count == meteors.Length && meteors.All(arrows.Contains));
+        Host.Step();
         Assert.All(bars, bar => Assert.Equal(bar.colado.transform.position + new Vector3(-0.6f, 1), bar.transform.position));
 
         // With the spawner gone, a meteor blinks red and white from 3 s and explodes at 5 s.

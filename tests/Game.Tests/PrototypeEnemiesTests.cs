@@ -1,7 +1,6 @@
 // Issue 8 part 4: the enemies and effects prototypes, played in the scene "Enemies" the start builds.
 using System.Linq;
 using UnityEngine;
-using UnityEngine.UI;
 using TMPro;
 using Xunit;
 
@@ -172,7 +171,7 @@ public class PrototypeEnemiesTests
         cat.healthAmount = 0;
         Host.Run(1.4f);
         Assert.Equal("Enemies", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
-        Host.Run(0.1f);
+        Host.Run(0.2f);
         Assert.Equal("Main", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
     }
 
@@ -196,7 +195,7 @@ public class PrototypeEnemiesTests
         Assert.NotNull(GameObject.Find("moeda_particula_control"));
         Host.Run(0.6f);
         Assert.Null(GameObject.Find("moeda_particula_control"));
-        Host.Run(1.9f);
+        Host.Run(1.8f);
         Assert.NotNull(GameObject.Find("Particula_controls"));
         Host.Run(0.1f);
         Assert.Null(GameObject.Find("Particula_controls"));
@@ -224,6 +223,23 @@ public class PrototypeEnemiesTests
         new GameObject("sibling").transform.SetParent(canvas);
         front.SetActive(true);
         Assert.Equal(front.transform, canvas.GetChild(canvas.childCount - 1));
+    }
+
+    [Fact]
+    public void Controle_botoesFollowsPointerDownAndUp()
+    {
+        var button = Load("Controle_botoes").GetComponent<Controle_botoes>();
+        Host.Press(new Vector2(300, 640));
+        Host.Step();
+        Assert.False(button.clicado);
+        Host.Release();
+        Host.Press(new Vector2(650, 150));
+        Host.Step();
+        Host.Step();
+        Assert.True(button.clicado);
+        Host.Release();
+        Host.Step();
+        Assert.False(button.clicado);
     }
 
     [Fact]

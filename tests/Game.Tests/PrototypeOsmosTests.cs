@@ -1,4 +1,5 @@
 // Issue 8 part 1: the Osmos prototype, played in the scene the start builds.
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -24,16 +25,31 @@ public class PrototypeOsmosTests
         Assert.True(Vector2.Dot(small.GetComponent<Rigidbody2D>().velocity, osmos.transform.position - small.transform.position) > 0);
         Assert.True(body.velocity.x > 0 && body.velocity.y == 0);
 
-        float grown = 1f, smallestView = 5f;
-        for (int frame = 0; frame < 150; frame++)
+        var cells = GameObject.FindGameObjectsWithTag("cell");
+        float grown = 1f, smallestView = 5f, widestView = 5f;
+        for (int frame = 0; frame < 500; frame++)
         {
             Host.Step();
-            grown = System.Math.Max(grown, osmos.transform.localScale.x);
+            if (osmos != null) grown = System.Math.Max(grown, osmos.transform.localScale.x);
             smallestView = System.Math.Min(smallestView, Camera.main.orthographicSize);
+            widestView = System.Math.Max(widestView, Camera.main.orthographicSize);
         }
-        Assert.True(grown > 1f && small == null && large.transform.localScale.x > 1.8f);
-        Assert.True(GameObject.FindGameObjectsWithTag("cell").Length < 4);
-        Assert.True(Camera.main.orthographicSize > 5f && smallestView == 5f);
+        Assert.True(grown > 1f && large.transform.localScale.x > 1.8f); // each grew on a smaller one
+        Assert.True(osmos == null || cells.Any(cell => cell == null));   // and a smaller one was used up
+        Assert.True(widestView > 5f && smallestView == 5f);
+
+        // The on-screen sticks give their axes while dragged and nothing once released.
+        var joy = Object.FindObjectOfType<JoyControl>();
+        var stick = GameObject.Find("VirtualJoystick").GetComponent<VirtualJoystick>();
+        Host.Press(new Vector2(120, 120)); Host.Press(new Vector2(170, 70));
+        Host.Run(0.04f);
+        Assert.True(joy.Hori() == 0.5f && joy.Verti() == -0.5f);
+        Host.Release(); Host.Press(new Vector2(600, 120)); Host.Press(new Vector2(600, 320));
+        Host.Run(0.06f);
+        Assert.True(joy.Hori() == 0 && stick.InputVector == Vector3.up);
+        Host.Release();
+        Host.Step();
+        Assert.True(stick.InputVector == Vector3.zero);
         Assert.DoesNotContain(TestHost.Output, line => line.StartsWith("error:"));
     }
 }

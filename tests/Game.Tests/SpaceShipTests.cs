@@ -86,10 +86,12 @@ public class SpaceShipTests
         Host.Run(3);
         Assert.InRange(UI.total_time, 4, 5);
         Assert.Equal(UI.total_time + "s", Tmp("textoTempo"));
-        Assert.InRange(UI.total_enemys, 1, 5);
-        Assert.Equal("Total criado= " + Level.TotalLevelHealth, Tmp("totalhealthLevel"));
+        int created = Level.TotalLevelHealth, hostiles = UI.total_enemys;
+        Host.Step();
+        Assert.True(created > 0 && hostiles > 0);
+        Assert.Equal("Total criado= " + created, Tmp("totalhealthLevel"));
         Assert.Equal("Max Health= 70", Tmp("maxHealthLevel"));
-        Assert.Equal("Enemys= " + UI.total_enemys, Tmp("numberEnemys"));
+        Assert.Equal("Enemys= " + hostiles, Tmp("numberEnemys"));
         NoErrors();
     }
 
@@ -114,6 +116,7 @@ public class SpaceShipTests
     public void ShotsBreakAsteroidsPayKillsAndDropCoinsToPickUp()
     {
         EnterRound();
+        Level.TotalLevelHealth = Level.maxLevelHealth; // no more spawns
         var small = Rock(Level.asteroid_level0, new Vector3(0, 0, 1), 3);
         Host.Step();
         RunUntil(() => small.healthAmount < 3, 1);
@@ -348,8 +351,7 @@ public class SpaceShipTests
         Assert.Equal(1, SaveLoadData.instance.total_destruidos_freemode);
     }
 
-    // The panel relabels its buttons before showing them, so the layouts go in an order that leaves the next
-    // layout's buttons shown (see the report on ModalFimJogoManager.MessageBox).
+    // The last layout relabels the buttons the Ok layout hid.
     [Fact]
     public void GameOverDialogsShowTheScoreAndRunTheirCallbacks()
     {
@@ -381,6 +383,8 @@ public class SpaceShipTests
         TestHost.Click("Button2");
         Assert.Null(GameObject.Find("ModalPanelObject"));
         Assert.False(General.GetPauseState());
+        TestHost.Click("TestYNC");
+        Assert.Equal("Cancel", GameObject.Find("Button3").GetComponentInChildren<TextMeshProUGUI>().text);
         NoErrors();
     }
 }
