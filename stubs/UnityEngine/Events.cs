@@ -9,22 +9,16 @@ namespace UnityEngine.Events
 
     public class UnityEvent
     {
-        // Listeners set in the inspector (by the host's scene builders); RemoveAllListeners keeps them.
-        private readonly List<UnityAction> persistentListeners = new List<UnityAction>();
         private readonly List<UnityAction> listeners = new List<UnityAction>();
 
         public void AddListener(UnityAction call) => listeners.Add(call);
 
         public void RemoveAllListeners() => listeners.Clear();
 
-        internal void AddPersistentListener(UnityAction call) => persistentListeners.Add(call);
-
-        // Inspector listeners first, then those added from script, each in the order added.
+        // Each listener in the order added.
         public void Invoke()
         {
-            var calls = new List<UnityAction>(persistentListeners);
-            calls.AddRange(listeners);
-            foreach (UnityAction call in calls)
+            foreach (UnityAction call in new List<UnityAction>(listeners))
                 call();
         }
     }
