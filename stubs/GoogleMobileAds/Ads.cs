@@ -30,13 +30,10 @@ namespace GoogleMobileAds.Api
 
     public class AdFailedToLoadEventArgs : EventArgs
     {
-        public string Message { get; set; }
     }
 
     public class Reward : EventArgs
     {
-        public string Type { get; set; }
-        public double Amount { get; set; }
     }
 
     public class BannerView
@@ -116,11 +113,6 @@ namespace GoogleMobileAds.Api
             });
         }
 
-        public bool IsLoaded()
-        {
-            return loaded;
-        }
-
         // Plays the loaded video through (rewarding only if it is watched to the end); afterwards none is loaded.
         public void Show()
         {
@@ -133,7 +125,7 @@ namespace GoogleMobileAds.Api
             OnAdStarted?.Invoke(this, EventArgs.Empty);
             if (AdsHost.CompleteVideos)
             {
-                OnAdRewarded?.Invoke(this, new Reward { Type = "Reward", Amount = 1 });
+                OnAdRewarded?.Invoke(this, new Reward());
             }
             OnAdClosed?.Invoke(this, EventArgs.Empty);
         }

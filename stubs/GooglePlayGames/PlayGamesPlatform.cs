@@ -65,11 +65,6 @@ namespace GooglePlayGames
             get { return signedIn ? "Local Player" : ""; }
         }
 
-        public string id
-        {
-            get { return signedIn ? "local" : ""; }
-        }
-
         public bool authenticated
         {
             get { return signedIn; }

@@ -21,11 +21,6 @@ namespace UnityEngine.Advertisements
 
     public static class Advertisement
     {
-        public static bool isInitialized
-        {
-            get { return AdvertisementHost.initialized; }
-        }
-
         public static void Initialize(string gameId, bool testMode)
         {
             AdvertisementHost.initialized = true;

@@ -18,10 +18,6 @@ namespace UnityEngine
         private bool activeCached;
         private bool inPrefabCached;
 
-        public GameObject() : this("New Game Object")
-        {
-        }
-
         public GameObject(string name)
         {
             this.name = name;

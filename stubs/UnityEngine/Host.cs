@@ -329,8 +329,6 @@ namespace UnityEngine
             return found;
         }
 
-        internal static bool HasMessage(MonoBehaviour script, string name) => FindMessage(script.GetType(), name) != null;
-
         // Calls the script's method of that name (private too); an exception is printed and the frame goes on.
         internal static void Send(MonoBehaviour script, string name, object argument = null)
         {

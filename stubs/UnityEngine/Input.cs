@@ -19,7 +19,7 @@ namespace UnityEngine
         {
             if (index != 0 || touchCount == 0)
                 throw new System.ArgumentException("Index out of bounds.");
-            return new Touch { position = fingerPosition, deltaPosition = fingerPosition - lastPosition, phase = phase };
+            return new Touch { position = fingerPosition, phase = phase };
         }
 
         public static bool GetMouseButton(int button) => button == 0 && fingerDown;
@@ -67,8 +67,6 @@ namespace UnityEngine
     public struct Touch
     {
         public Vector2 position { get; set; }
-
-        public Vector2 deltaPosition { get; set; }
 
         public TouchPhase phase { get; set; }
     }

@@ -54,12 +54,10 @@ namespace UnityEngine
                 gameObject.transform.root.gameObject.keep = true;
         }
 
-        public static T Instantiate<T>(T original) where T : Object => (T)Clone(original, null, null, null);
+        public static T Instantiate<T>(T original) where T : Object => (T)Clone(original, null, null);
 
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object =>
-            (T)Clone(original, position, rotation, null);
-
-        public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Clone(original, null, null, parent);
+            (T)Clone(original, position, rotation);
 
         public static T FindObjectOfType<T>() where T : Object => (T)FindObjectOfType(typeof(T));
 
@@ -80,7 +78,7 @@ namespace UnityEngine
 
         // ---- copying ----
 
-        private static Object Clone(Object original, Vector3? position, Quaternion? rotation, Transform parent)
+        private static Object Clone(Object original, Vector3? position, Quaternion? rotation)
         {
             if (original == null)
                 throw new ArgumentException("The Object you want to instantiate is null.");
@@ -92,8 +90,6 @@ namespace UnityEngine
                 if (pair.Key is Component component && !(component is Transform))
                     CopyFields(component, (Component)pair.Value, map);
             copy.name = source.name + "(Clone)";
-            if (parent != null)
-                copy.transform.SetParent(parent, false);
             if (position.HasValue)
                 copy.transform.position = position.Value;
             if (rotation.HasValue)

@@ -1,6 +1,4 @@
 // Stand-in for UnityEngine.Random: the engine's random numbers (members the game uses), from one generator seeded per run.
-using System;
-
 namespace UnityEngine
 {
     public static class Random

@@ -2,17 +2,10 @@
 // LineRenderer, Material, Sprite, TextMesh, Canvas, GUISkin, Bounds). Values are kept; nothing is drawn.
 namespace UnityEngine
 {
-    // An axis-aligned box in world space.
+    // An axis-aligned box in world space: its size.
     public struct Bounds
     {
-        public Vector3 center;
         public Vector3 size;
-
-        public Bounds(Vector3 center, Vector3 size)
-        {
-            this.center = center;
-            this.size = size;
-        }
     }
 
     public class Renderer : Component
@@ -35,7 +28,7 @@ namespace UnityEngine
             get
             {
                 Vector3 scale = transform.lossyScale;
-                return new Bounds(transform.position, new Vector3(Mathf.Abs(scale.x), Mathf.Abs(scale.y), Mathf.Abs(scale.z)));
+                return new Bounds { size = new Vector3(Mathf.Abs(scale.x), Mathf.Abs(scale.y), Mathf.Abs(scale.z)) };
             }
         }
     }

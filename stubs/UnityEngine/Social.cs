@@ -32,8 +32,6 @@ namespace UnityEngine
         private class NoPlatform : ISocialPlatform, ILocalUser
         {
             public ILocalUser localUser => this;
-            public string userName => "";
-            public string id => "";
             public bool authenticated => false;
 
             public void Authenticate(Action<bool> callback) => callback(false);
@@ -47,13 +45,7 @@ namespace UnityEngine
 
 namespace UnityEngine.SocialPlatforms
 {
-    public interface IUserProfile
-    {
-        string userName { get; }
-        string id { get; }
-    }
-
-    public interface ILocalUser : IUserProfile
+    public interface ILocalUser
     {
         void Authenticate(Action<bool> callback);
         bool authenticated { get; }
