@@ -1,10 +1,11 @@
 /*
  * Moves one of the player's bullets. Unless auto is set (then whoever spawned it gave it its
- * velocity), Start aims it at the player's nearest target, Spaceship.maisproximo, at velocidade
- * units a second, or straight up when there is none. As a trigger it takes LevelManager.dano from
- * the asteroid, enemy or missile it touches and is gone; an enemy or missile brought to 0 or below
- * is marked destruido_by_player, so it pays its kill, and explodes. An asteroid breaks up and pays
- * by itself once its health falls under 1. A bullet that leaves the view is removed.
+ * velocity), it starts straight up and every physics step heads for the player's nearest target,
+ * Spaceship.maisproximo, at velocidade units a second; with no target it flies on as it goes. As a
+ * trigger it takes LevelManager.dano from the asteroid, enemy or missile it touches and is gone; an
+ * enemy or missile brought to 0 or below is marked destruido_by_player, so it pays its kill, and
+ * explodes. An asteroid breaks up and pays by itself once its health falls under 1. A bullet that
+ * leaves the view is removed.
  */
 using UnityEngine;
 
@@ -21,14 +22,19 @@ public class MoveBala : MonoBehaviour
 
         if (!auto)
         {
-            Vector2 direcao = Vector2.up;
+            Mira(Vector2.up);
+        }
+    }
+
+    void FixedUpdate()
+    {
+        if (!auto)
+        {
             GameObject player = GameObject.FindGameObjectWithTag("Player");
             if (player && player.GetComponent<Spaceship>().maisproximo)
             {
-                direcao = (Vector2)(player.GetComponent<Spaceship>().maisproximo.position - transform.position);
+                Mira((Vector2)(player.GetComponent<Spaceship>().maisproximo.position - transform.position));
             }
-            GetComponent<Rigidbody2D>().velocity = direcao.normalized * velocidade;
-            transform.rotation = Quaternion.Euler(0, 0, Mathf.Atan2(direcao.y, direcao.x) * Mathf.Rad2Deg);
         }
     }
 
@@ -39,6 +45,12 @@ public class MoveBala : MonoBehaviour
         {
             Destroy(gameObject);
         }
+    }
+
+    void Mira(Vector2 direcao)
+    {
+        GetComponent<Rigidbody2D>().velocity = direcao.normalized * velocidade;
+        transform.rotation = Quaternion.Euler(0, 0, Mathf.Atan2(direcao.y, direcao.x) * Mathf.Rad2Deg);
     }
 
     void OnTriggerEnter2D(Collider2D coll)

@@ -1,6 +1,7 @@
 // Stand-in for Unity's physics: Physics2D, Rigidbody2D, the 2D colliders, Collision2D, ContactPoint2D, LayerMask,
 // and the 3D Rigidbody, Physics and RaycastHit. Bodies integrate their velocity each fixed step; a plain overlap test
-// (circles, axis-aligned boxes, edge segments) sends the trigger and collision messages. No separation is computed.
+// (circles, boxes turned with their object, edge segments) sends the trigger and collision messages. No separation is
+// computed; a body touching a static collider (one with no body) only loses the part of its velocity that goes into it.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -71,9 +72,11 @@ namespace UnityEngine
                 else
                 {
                     string message = stay ? "OnCollisionStay2D" : "OnCollisionEnter2D";
-                    Vector2 point = (a.Center + b.Center) / 2f;
-                    Send(a, message, new Collision2D(b, point));
-                    Send(b, message, new Collision2D(a, point));
+                    Vector2 pointOnB = b.SurfacePoint(a.center), pointOnA = a.SurfacePoint(b.center);
+                    Stop(a, b, pointOnB);
+                    Stop(b, a, pointOnA);
+                    Send(a, message, new Collision2D(b, pointOnB));
+                    Send(b, message, new Collision2D(a, pointOnA));
                 }
             }
             foreach (KeyValuePair<(Collider2D, Collider2D), bool> pair in before)
@@ -87,6 +90,18 @@ namespace UnityEngine
                     Send(b, "OnTriggerExit2D", a);
                 }
             }
+        }
+
+        // The solver against a static collider, with no bounce: the part of the body's velocity that goes into it
+        // (toward the contact point on its surface) is taken away, the part along it stays.
+        private static void Stop(Collider2D moving, Collider2D other, Vector2 point)
+        {
+            if (moving.body == null || other.body != null)
+                return;
+            Vector2 normal = (moving.center - point).normalized;
+            float into = Vector2.Dot(moving.body.velocity, normal);
+            if (into < 0f)
+                moving.body.velocity -= normal * into;
         }
 
         // To the scripts of the collider's object and, if the body sits on a parent, of the body's object. As in
@@ -175,10 +190,13 @@ namespace UnityEngine
         // A little thickness for edges and for points.
         internal const float EdgeRadius = 0.01f;
 
-        // The world shape, taken once per step by Prepare(): a circle (center, radius), a box (min, max) or the
-        // segments between points; bounding box in low/high.
+        // The world shape, taken once per step by Prepare(): a circle (center, radius), a box (center, its turned axes
+        // right and up, half its size along them) or the segments between points; bounding box in low/high.
         internal Vector2 center;
         internal float worldRadius;
+        internal Vector2 right;
+        internal Vector2 up;
+        internal Vector2 half;
         internal Vector2 low;
         internal Vector2 high;
         internal List<Vector2> worldPoints;
@@ -201,8 +219,6 @@ namespace UnityEngine
             }
         }
 
-        internal Vector2 Center => transform.position;
-
         internal void Prepare()
         {
             body = attachedRigidbody;
@@ -217,9 +233,12 @@ namespace UnityEngine
             }
             else if (this is BoxCollider2D box)
             {
-                Vector2 half = new Vector2(Math.Abs(box.size.x * scale.x), Math.Abs(box.size.y * scale.y)) / 2f;
-                low = center - half;
-                high = center + half;
+                half = new Vector2(Math.Abs(box.size.x * scale.x), Math.Abs(box.size.y * scale.y)) / 2f;
+                right = transform.right;
+                up = transform.up;
+                Vector2 reach = new Vector2(Math.Abs(right.x) * half.x + Math.Abs(up.x) * half.y, Math.Abs(right.y) * half.x + Math.Abs(up.y) * half.y);
+                low = center - reach;
+                high = center + reach;
             }
             else if (this is EdgeCollider2D edge)
             {
@@ -270,11 +289,43 @@ namespace UnityEngine
         {
             if (this is BoxCollider2D)
             {
-                float dx = Math.Max(Math.Max(low.x - point.x, 0f), point.x - high.x);
-                float dy = Math.Max(Math.Max(low.y - point.y, 0f), point.y - high.y);
+                Vector2 local = Local(point);
+                float dx = Math.Max(Math.Abs(local.x) - half.x, 0f);
+                float dy = Math.Max(Math.Abs(local.y) - half.y, 0f);
                 return (float)Math.Sqrt(dx * dx + dy * dy);
             }
             return Vector2.Distance(center, point);
+        }
+
+        // A box's own coordinates of a world point (along right and up, from the centre).
+        private Vector2 Local(Vector2 point) => new Vector2(Vector2.Dot(point - center, right), Vector2.Dot(point - center, up));
+
+        // The point of this shape's outline nearest to a world point (prepared).
+        internal Vector2 SurfacePoint(Vector2 point)
+        {
+            if (this is CircleCollider2D)
+                return center + (point - center).normalized * worldRadius;
+            if (this is EdgeCollider2D)
+            {
+                Vector2 nearest = worldPoints[0];
+                for (int i = 0; i + 1 < worldPoints.Count; i++)
+                {
+                    Vector2 candidate = SegmentPoint(point, worldPoints[i], worldPoints[i + 1]);
+                    if (Vector2.Distance(point, candidate) < Vector2.Distance(point, nearest))
+                        nearest = candidate;
+                }
+                return nearest;
+            }
+            Vector2 local = Local(point);
+            Vector2 onBox = new Vector2(Math.Clamp(local.x, -half.x, half.x), Math.Clamp(local.y, -half.y, half.y));
+            if (onBox == local) // inside: out through the nearest side
+            {
+                if (half.x - Math.Abs(local.x) < half.y - Math.Abs(local.y))
+                    onBox.x = local.x < 0f ? -half.x : half.x;
+                else
+                    onBox.y = local.y < 0f ? -half.y : half.y;
+            }
+            return center + right * onBox.x + up * onBox.y;
         }
 
         private bool TouchesSegment(Vector2 from, Vector2 to, float radius)
@@ -283,11 +334,12 @@ namespace UnityEngine
                 return SegmentDistance(center, from, to) <= worldRadius + radius;
             if (this is BoxCollider2D)
             {
-                Vector2 min = low - new Vector2(radius, radius);
-                Vector2 max = high + new Vector2(radius, radius);
-                // clip the segment against the box's slabs
+                Vector2 max = half + new Vector2(radius, radius);
+                Vector2 min = -max;
+                // clip the segment, in the box's own coordinates, against the box's slabs
                 float enter = 0f, leave = 1f;
-                Vector2 direction = to - from;
+                from = Local(from);
+                Vector2 direction = Local(to) - from;
                 float[] starts = { from.x, from.y }, deltas = { direction.x, direction.y };
                 float[] lows = { min.x, min.y }, highs = { max.x, max.y };
                 for (int axis = 0; axis < 2; axis++)
@@ -310,12 +362,14 @@ namespace UnityEngine
             return false;
         }
 
-        private static float SegmentDistance(Vector2 point, Vector2 from, Vector2 to)
+        private static float SegmentDistance(Vector2 point, Vector2 from, Vector2 to) => Vector2.Distance(point, SegmentPoint(point, from, to));
+
+        private static Vector2 SegmentPoint(Vector2 point, Vector2 from, Vector2 to)
         {
             Vector2 segment = to - from;
             float length = segment.sqrMagnitude;
             float t = length == 0f ? 0f : Math.Clamp(Vector2.Dot(point - from, segment) / length, 0f, 1f);
-            return Vector2.Distance(point, from + segment * t);
+            return from + segment * t;
         }
     }
 

@@ -20,6 +20,13 @@ public class PrototypeDesviaTests
         return meteor;
     }
 
+    static GameObject Falling(float x, float y)
+    {
+        var meteor = Meteor(x, y);
+        meteor.GetComponent<Rigidbody2D>().velocity = -Vector2.up;
+        return meteor;
+    }
+
     static int Count(string name) => Host.SceneObjects.Count(o => o.name == name);
 
     [Fact]
@@ -74,9 +81,21 @@ public class PrototypeDesviaTests
         Host.Step();
         Assert.All(bars, bar => Assert.Equal(bar.colado.transform.position + new Vector3(-0.6f, 1), bar.transform.position));
 
-        // With the spawner gone, a meteor blinks red and white from 3 s and explodes at 5 s.
+        // With the spawner gone, a tilted line beside a falling meteor's path leaves it alone (its unturned box would
+        // cross the path), and one at 45 degrees across the path turns it along the line.
         Object.Destroy(spawner);
         foreach (var meteor in meteors) Object.Destroy(meteor);
+        Finger(0.8f, -1.6f); Finger(4, 1.6f); Lift();
+        var passing = Falling(0, 3);
+        Host.Run(0.6f);
+        Assert.True(GameObject.Find("Line") != null && passing.tag == "asteroide" && passing.GetComponent<Rigidbody2D>().velocity.x == 0);
+        Object.Destroy(passing);
+        Finger(-1.5f, -1.5f); Finger(1.5f, 1.5f); Lift();
+        var turned = Falling(0, 3);
+        Host.Run(0.4f);
+        Assert.True(turned.tag == "alterado" && Vector2.Angle(-Vector2.up, turned.GetComponent<Rigidbody2D>().velocity) > 30);
+
+        // A meteor blinks red and white from 3 s and explodes at 5 s.
         var timed = Meteor(-7, 12);
         Host.Run(3.02f);
         var colors = new System.Collections.Generic.HashSet<Color>();

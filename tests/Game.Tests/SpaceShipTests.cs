@@ -79,6 +79,7 @@ public class SpaceShipTests
         Assert.Equal(new Vector3(0, -11, 1), Player.transform.position);
 
         Tap();
+        Ship.healthAmount = 500; // a dead ship pauses the round and its HUD
         Assert.True(UI.libera_jogo);
         Assert.Null(GameObject.Find("txtTextScreen"));
         RunUntil(() => Tagged("asteroide").Length > 0, 3);
@@ -146,6 +147,12 @@ public class SpaceShipTests
         RunUntil(() => big == null, 1);
         Assert.Equal(2, Named("asteroid_level0(Clone)").Length);
         Assert.Equal(2, Level.abatidos_modo_livre);
+
+        foreach (var piece in Tagged("asteroide")) Object.Destroy(piece);
+        var crossing = Rock(Level.asteroid_level0, new Vector3(-9, 5, 1), 1);
+        crossing.GetComponent<Rigidbody2D>().velocity = Vector2.right; // across the line of fire at 8 units a second
+        RunUntil(() => crossing == null, 4);
+        Assert.Equal(3, Level.abatidos_modo_livre);
         NoErrors();
     }
 
