@@ -152,7 +152,7 @@ public class HomingMissile : MonoBehaviour
 
     void SetaDificuldade(int nivel) {
 
-        switch (level_enemy)
+        switch (nivel)
         {
             case 1:
                 {

@@ -1,7 +1,6 @@
 /*
  * Stand-in for Unity Ads (UnityEngine.Advertisements): after Initialize, every placement is ready from the next
- * frame on; Show plays the video through and reports Finished (Skipped when the viewer closes it early, as
- * AdvertisementHost says), and the next video is ready a frame later.
+ * frame on; Show plays the video through and reports Finished, and the next video is ready a frame later.
  */
 using System;
 
@@ -10,7 +9,6 @@ namespace UnityEngine.Advertisements
     public enum ShowResult
     {
         Failed,
-        Skipped,
         Finished
     }
 
@@ -40,16 +38,13 @@ namespace UnityEngine.Advertisements
                 return;
             }
             AdvertisementHost.readyAfterFrame = Time.frameCount;
-            options?.resultCallback?.Invoke(AdvertisementHost.CompleteVideos ? ShowResult.Finished : ShowResult.Skipped);
+            options?.resultCallback?.Invoke(ShowResult.Finished);
         }
     }
 
-    // Host-only controls of the Unity Ads stand-in (not part of its API) and the state behind it, cleared by Host.Reset().
-    public static class AdvertisementHost
+    // The state behind the Unity Ads stand-in (not part of its API), cleared by Host.Reset().
+    internal static class AdvertisementHost
     {
-        // Whether a shown video is watched to the end (Finished); false: the viewer skips it.
-        public static bool CompleteVideos = true;
-
         internal static bool initialized;
         internal static int readyAfterFrame;
 
@@ -60,7 +55,6 @@ namespace UnityEngine.Advertisements
 
         static void Reset()
         {
-            CompleteVideos = true;
             initialized = false;
         }
     }

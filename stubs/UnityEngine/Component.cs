@@ -120,73 +120,43 @@ namespace UnityEngine
     public sealed class Coroutine : YieldInstruction
     {
         internal readonly MonoBehaviour owner;
-        private readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
+        private readonly IEnumerator routine;
         internal bool done;
         internal int lastFrame = -1;
         private float resumeTime;
-        private Coroutine waitingFor;
-        private AsyncOperation waitingForOperation;
 
         internal Coroutine(MonoBehaviour owner, IEnumerator routine)
         {
             this.owner = owner;
-            stack.Push(routine);
+            this.routine = routine;
         }
 
-        internal bool Ready()
-        {
-            if (waitingFor != null && !waitingFor.done)
-                return false;
-            if (waitingForOperation != null && !waitingForOperation.isDone)
-                return false;
-            return Time.time >= resumeTime - 0.0001f;
-        }
+        internal bool Ready() => Time.time >= resumeTime - 0.0001f;
 
-        // Runs the routine to its next yield and notes what it waits for.
+        // Runs the routine to its next yield (null: the next frame, WaitForSeconds: that long).
         internal void Advance()
         {
             lastFrame = Time.frameCount;
-            waitingFor = null;
-            waitingForOperation = null;
             resumeTime = 0f;
-            while (stack.Count > 0)
+            bool moved;
+            try
             {
-                IEnumerator top = stack.Peek();
-                bool moved;
-                try
-                {
-                    moved = top.MoveNext();
-                }
-                catch (Exception exception)
-                {
-                    string method = top.GetType().Name;
-                    int open = method.IndexOf('<'), close = method.IndexOf('>');
-                    if (open >= 0 && close > open)
-                        method = method.Substring(open + 1, close - open - 1);
-                    Host.ReportException(exception, owner, method);
-                    done = true;
-                    return;
-                }
-                if (!moved)
-                {
-                    stack.Pop();
-                    continue;
-                }
-                object current = top.Current;
-                if (current is IEnumerator nested)
-                {
-                    stack.Push(nested);
-                    continue;
-                }
-                if (current is WaitForSeconds wait)
-                    resumeTime = Time.time + wait.seconds;
-                else if (current is Coroutine other)
-                    waitingFor = other;
-                else if (current is AsyncOperation operation)
-                    waitingForOperation = operation;
+                moved = routine.MoveNext();
+            }
+            catch (Exception exception)
+            {
+                string method = routine.GetType().Name;
+                int open = method.IndexOf('<'), close = method.IndexOf('>');
+                if (open >= 0 && close > open)
+                    method = method.Substring(open + 1, close - open - 1);
+                Host.ReportException(exception, owner, method);
+                done = true;
                 return;
             }
-            done = true;
+            if (!moved)
+                done = true;
+            else if (routine.Current is WaitForSeconds wait)
+                resumeTime = Time.time + wait.seconds;
         }
     }
 

@@ -501,7 +501,6 @@ namespace UnityEngine
             {
                 SwitchScene(load.name, load.mode);
                 load.operation.progress = 1f;
-                load.operation.isDone = true;
             }
         }
 

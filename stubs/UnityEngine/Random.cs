@@ -1,10 +1,9 @@
-// Stand-in for UnityEngine.Random: the engine's random numbers (members the game uses), from one generator seeded per run.
+// Stand-in for UnityEngine.Random: the engine's random numbers (members the game uses), from one generator.
 namespace UnityEngine
 {
     public static class Random
     {
-        // The host may reseed it (Host is in this assembly).
-        internal static System.Random Generator = new System.Random();
+        private static readonly System.Random Generator = new System.Random();
 
         // A float between min and max, both inclusive.
         public static float Range(float min, float max)

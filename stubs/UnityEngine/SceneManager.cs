@@ -32,7 +32,7 @@ namespace UnityEngine.SceneManagement
 
         public static AsyncOperation LoadSceneAsync(string sceneName) => LoadSceneAsync(sceneName, LoadSceneMode.Single);
 
-        // progress rises 0.1 a frame up to 0.9, then the scene switches and isDone turns true.
+        // progress rises 0.1 a frame up to 0.9, then the scene switches (progress 1).
         public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode)
         {
             AsyncOperation operation = new AsyncOperation();
@@ -66,7 +66,5 @@ namespace UnityEngine
     public class AsyncOperation : YieldInstruction
     {
         public float progress { get; internal set; }
-
-        public bool isDone { get; internal set; }
     }
 }

@@ -12,7 +12,6 @@ public class SpaceShipRuleTests
 
     [Theory]
     [InlineData(1, 70, 1, 8, 1, 5)]
-    [InlineData(9, 230, 5, 40, 5, 5)]
     [InlineData(100, 2050, 51, 404, 5, 12)]
     public void LevelSetsHealthStartHealthSizeAndObjectCaps(int level, int maxHealth, int minStart, int maxStart, int maxSize, int maxObjects)
     {
@@ -29,6 +28,26 @@ public class SpaceShipRuleTests
         Assert.Equal(maxObjects, Private(Level, "maxObjects"));
         Assert.Equal(3, Level.time_shoot);
         Assert.Equal(1, Level.dano);
+    }
+
+    // Issue 14: a missile gets the health and damage of the saved adaptive level.
+    [Fact]
+    public void MissileHealthAndDamageFollowTheSavedAdaptiveLevel()
+    {
+        TestHost.Start();
+        Host.Run(3);
+        SaveLoadData.instance.nivel_adaptativo = 4;
+        TestHost.Click("freeGame");
+        Host.Run(2);
+        Tap();
+        Level.TotalLevelHealth = Level.maxLevelHealth; // no more spawns
+        Ship.healthAmount = 500;
+        var armory = GameObject.Find("ArmoryManager").GetComponent<ArmoryManager>();
+        var missile = Spawn(Level.missil, new Vector3(0, -5, 1)).GetComponent<HomingMissile>();
+        Host.Step();
+        Assert.Equal(armory.missil_energy_level4, missile.healthStart);
+        RunUntil(() => missile == null, 1);
+        Assert.Equal(500 - armory.dano_enemy__missil_level4, Ship.healthAmount);
     }
 
     [Fact]

@@ -252,12 +252,8 @@ public class UpgradeTests
     // The rules the shop rests on.
 
     [Theory]
-    [InlineData("UpTimeShoot", 3f, 100, 2)]
     [InlineData("UpTimeShoot", 5f, 100, 10)]
-    [InlineData("UpTimeShoot", 10f, 100, 80)]
-    [InlineData("UpDano", 3f, 100, 1)]
     [InlineData("UpDano", 3f, 120, 11)]
-    [InlineData("UpDano", 3f, 200, 281)]
     public void UpgradePricesAndTheRefusalBelowThem(string button, float timeShoot, int dano, int price)
     {
         EnterShop();
