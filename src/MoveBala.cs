@@ -15,6 +15,7 @@ public class MoveBala : MonoBehaviour
     public float velocidade = 30f;
 
     private GameObject levelManager;
+    private Spaceship spaceship;
 
     void Start()
     {
@@ -22,19 +23,20 @@ public class MoveBala : MonoBehaviour
 
         if (!auto)
         {
+            GameObject player = GameObject.FindGameObjectWithTag("Player");
+            if (player)
+            {
+                spaceship = player.GetComponent<Spaceship>();
+            }
             Mira(Vector2.up);
         }
     }
 
     void FixedUpdate()
     {
-        if (!auto)
+        if (!auto && spaceship && spaceship.maisproximo)
         {
-            GameObject player = GameObject.FindGameObjectWithTag("Player");
-            if (player && player.GetComponent<Spaceship>().maisproximo)
-            {
-                Mira((Vector2)(player.GetComponent<Spaceship>().maisproximo.position - transform.position));
-            }
+            Mira((Vector2)(spaceship.maisproximo.position - transform.position));
         }
     }
 

@@ -2,7 +2,6 @@
 // YieldInstruction, WaitForSeconds): the parts of a scene object that the engine stand-in runs.
 using System;
 using System.Collections;
-using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 
