@@ -2,7 +2,7 @@
  * Keeps one ad service alive across scenes and loads banner, interstitial and rewarded video ads
  * through Google Mobile Ads. Request methods start a load, and the SDK callbacks write progress
  * into status_inter and status_video, which other code can read to decide whether an ad is ready.
- * Failed interstitial and video loads request again at once.
+ * Failed interstitial and video loads request again after a pause.
  */
 using System;
 using UnityEngine;
@@ -43,6 +43,7 @@ public class Admob : MonoBehaviour
 		else 
 		{
 			Destroy (this.gameObject);
+			return;
 		}
 
 
@@ -111,9 +112,10 @@ public class Admob : MonoBehaviour
 	public void HandleOnAdIntersFailedToLoad(object sender, AdFailedToLoadEventArgs args)
 	{
 		this.status_inter = "Falha ao carregar";
-		// Retries at once with a fresh InterstitialAd, which sets status_inter back to
-		// RequestInterstitial.
-		this.RequestInterstitial ();
+		// Lets the failed InterstitialAd go and retries after a pause with a fresh one, which sets
+		// status_inter back to RequestInterstitial.
+		interstitial.Destroy ();
+		Invoke ("RequestInterstitial", 30f);
 	}
 
 	public void HandleOnAdInterLoaded(object sender, EventArgs args)
@@ -127,11 +129,18 @@ public class Admob : MonoBehaviour
 		this.status_video = "Carregando_Video";
 
 		// RewardBasedVideoAd.Instance is the SDK's shared object, so every call loads on the same
-		// instance.
+		// instance; each handler is taken off before it is added, so it stays subscribed once.
 		rewardBasedVideo = RewardBasedVideoAd.Instance;
 		AdRequest request = new AdRequest.Builder().Build();
 		this.rewardBasedVideo.LoadAd (request, adUnitIdVideo);
 
+		rewardBasedVideo.OnAdLoaded -= HandleRewardBasedVideoLoaded;
+		rewardBasedVideo.OnAdFailedToLoad -= HandleRewardBasedVideoFailedToLoad;
+		rewardBasedVideo.OnAdOpening -= HandleRewardBasedVideoOpened;
+		rewardBasedVideo.OnAdStarted -= HandleRewardBasedVideoStarted;
+		rewardBasedVideo.OnAdRewarded -= HandleRewardBasedVideoRewarded;
+		rewardBasedVideo.OnAdClosed -= HandleRewardBasedVideoClosed;
+		rewardBasedVideo.OnAdLeavingApplication -= HandleRewardBasedVideoLeftApplication;
 		rewardBasedVideo.OnAdLoaded += HandleRewardBasedVideoLoaded;
 		rewardBasedVideo.OnAdFailedToLoad += HandleRewardBasedVideoFailedToLoad;
 		rewardBasedVideo.OnAdOpening += HandleRewardBasedVideoOpened;
@@ -154,8 +163,8 @@ public class Admob : MonoBehaviour
 	public void HandleRewardBasedVideoFailedToLoad(object sender, AdFailedToLoadEventArgs args)
 	{
 		this.status_video = "Falha ao carregar";
-		// Retries immediately, which sets status_video back to Carregando_Video.
-		this.RequestRewardBasedVideo ();
+		// Retries after a pause, which sets status_video back to Carregando_Video.
+		Invoke ("RequestRewardBasedVideo", 30f);
 	}
 
 	public void HandleRewardBasedVideoOpened(object sender, EventArgs args)

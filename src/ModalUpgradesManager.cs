@@ -240,10 +240,11 @@ public class ModalUpgradesManager : MonoBehaviour
 							this.valorUpgrade.text = txtUpgrade + " $" + armoryManager.GetComponent<ArmoryManager> ().Custo_upgrade2_nave1.ToString ();
 							break;
 						}
-					// Level 2 is the top, so the price line shows the localized max-level message
-					// instead of a cost.
+					// Level 2 is the top, so Info shows the ship's text alone and the price line
+					// shows the localized max-level message instead of a cost.
 					case 2:
 						{
+							this.Info.text = txtInfoNave1;
 							this.valorUpgrade.text = LocalizationManager.instance.GetWord ("NaveMaxLevel").ToString ();
 							break;
 						}
@@ -274,6 +275,7 @@ public class ModalUpgradesManager : MonoBehaviour
 						}
 					case 2:
 						{
+							this.Info.text = txtInfoNave2;
 							this.valorUpgrade.text = LocalizationManager.instance.GetWord ("NaveMaxLevel").ToString ();
 							break;
 						}
@@ -302,6 +304,7 @@ public class ModalUpgradesManager : MonoBehaviour
 						}
 					case 2:
 						{
+							this.Info.text = txtInfoNave3;
 							this.valorUpgrade.text = LocalizationManager.instance.GetWord ("NaveMaxLevel").ToString ();
 							break;
 						}
@@ -330,6 +333,7 @@ public class ModalUpgradesManager : MonoBehaviour
 						}
 					case 2:
 						{
+							this.Info.text = txtInfoNave4;
 							this.valorUpgrade.text = LocalizationManager.instance.GetWord ("NaveMaxLevel").ToString ();
 							break;
 						}
@@ -358,6 +362,7 @@ public class ModalUpgradesManager : MonoBehaviour
 						}
 					case 2:
 						{
+							this.Info.text = txtInfoNave5;
 							this.valorUpgrade.text = LocalizationManager.instance.GetWord ("NaveMaxLevel").ToString ();
 							break;
 						}
@@ -386,6 +391,7 @@ public class ModalUpgradesManager : MonoBehaviour
 						}
 					case 2:
 						{
+							this.Info.text = txtInfoNave6;
 							this.valorUpgrade.text = LocalizationManager.instance.GetWord ("NaveMaxLevel").ToString ();
 							break;
 						}
@@ -414,6 +420,7 @@ public class ModalUpgradesManager : MonoBehaviour
 						}
 					case 2:
 						{
+							this.Info.text = txtInfoNave7;
 							this.valorUpgrade.text = LocalizationManager.instance.GetWord ("NaveMaxLevel").ToString ();
 							break;
 						}
@@ -442,6 +449,7 @@ public class ModalUpgradesManager : MonoBehaviour
 						}
 					case 2:
 						{
+							this.Info.text = txtInfoNave8;
 							this.valorUpgrade.text = LocalizationManager.instance.GetWord ("NaveMaxLevel").ToString ();
 							break;
 						}
@@ -470,6 +478,7 @@ public class ModalUpgradesManager : MonoBehaviour
 						}
 					case 2:
 						{
+							this.Info.text = txtInfoNave9;
 							this.valorUpgrade.text = LocalizationManager.instance.GetWord ("NaveMaxLevel").ToString ();
 							break;
 						}
@@ -498,6 +507,7 @@ public class ModalUpgradesManager : MonoBehaviour
 						}
 					case 2:
 						{
+							this.Info.text = txtInfoNave10;
 							this.valorUpgrade.text = LocalizationManager.instance.GetWord ("NaveMaxLevel").ToString ();
 							break;
 						}

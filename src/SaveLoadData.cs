@@ -511,7 +511,15 @@ public class SaveLoadData : MonoBehaviour
             BinaryFormatter bf = new BinaryFormatter();
             bf.Binder = new DadosDoJogoBinder();
             FileStream file = File.Open(DiretorioDoArquivo, FileMode.Open);
-            DadosDoJogo data = (DadosDoJogo)bf.Deserialize(file);
+            DadosDoJogo data;
+            try
+            {
+                data = (DadosDoJogo)bf.Deserialize(file);
+            }
+            finally
+            {
+                file.Close();
+            }
 
             level = data.level_temp;
             dano = data.dano_temp;

@@ -1,9 +1,9 @@
 /*
  * Receives AppWarp client callbacks, finds or creates a room, then relays other players' moves
  * that arrive as chat. After a successful connect it lists all rooms and asks for live info on
- * each. Once every answer has arrived, it joins the last room that reported a joined-user list; if
- * none did, it creates a room and joins that. A successful room join sets state to 1, which
- * sendMsg requires, and subscribes to the room so its chat reaches onChatReceived. Every callback
+ * each. Once every answer has arrived, it joins the last room that reported a joined-user list and
+ * a free place; if none did, it creates a room and joins that. A successful room join sets state
+ * to 1, which sendMsg requires, and subscribes to the room so its chat reaches onChatReceived. Every callback
  * also adds a line to a debug text.
  */
 using System.CodeDom.Compiler;
@@ -127,7 +127,8 @@ namespace AssemblyCSharp
             Log("onGetAllRoomsDone : " + eventObj.getResult());
             // With three room ids, for example, rooms_online becomes 3 and three live-info
             // requests go out; Avalia waits for the third answer in onGetLiveRoomInfoDone.
-            for (int i = 0; i < eventObj.getRoomIds().Length; i++)
+            // A failed listing carries no ids and counts as no rooms.
+            for (int i = 0; eventObj.getRoomIds() != null && i < eventObj.getRoomIds().Length; i++)
             {
                 rooms_online++;
                 lista.Add(eventObj.getRoomIds()[i]);
@@ -267,10 +268,10 @@ namespace AssemblyCSharp
             Log("onGetLiveRoomInfoDone : " + eventObj.getResult());
             if (eventObj.getResult() == 0)
             {
-                // A non-null user list marks the room as joinable; if several rooms qualify,
-                // id_room keeps whichever answered last.
+                // A non-null user list with a free place marks the room as joinable; if several
+                // rooms qualify, id_room keeps whichever answered last.
                 string[] joinedUsrs = eventObj.getJoinedUsers();
-                if (joinedUsrs != null)
+                if (joinedUsrs != null && joinedUsrs.Length < eventObj.getData().getMaxUsers())
                 {
                     users_on_room = joinedUsrs.Length;
                     Log("JoinedUsers : " + users_on_room);

@@ -7,15 +7,22 @@ namespace com.shephertz.app42.gaming.multiplayer.client.events
     public class RoomData
     {
         readonly string id;
+        readonly int maxUsers;
 
-        internal RoomData(string id)
+        internal RoomData(string id, int maxUsers)
         {
             this.id = id;
+            this.maxUsers = maxUsers;
         }
 
         public string getId()
         {
             return id;
+        }
+
+        public int getMaxUsers()
+        {
+            return maxUsers;
         }
     }
 

@@ -84,7 +84,7 @@ namespace com.shephertz.app42.gaming.multiplayer.client
         {
             var room = new WarpHost.Room((++WarpHost.lastRoomId).ToString(), maxUsers);
             WarpHost.rooms.Add(room);
-            var answer = new RoomEvent(Success, new RoomData(room.id));
+            var answer = new RoomEvent(Success, new RoomData(room.id, room.maxUsers));
             Queue(() => zoneListeners.ForEach(listener => listener.onCreateRoomDone(answer)));
         }
 
@@ -93,7 +93,7 @@ namespace com.shephertz.app42.gaming.multiplayer.client
             var room = WarpHost.Find(roomId);
             var answer = room == null
                 ? new LiveRoomInfoEvent(NotFound, null, null)
-                : new LiveRoomInfoEvent(Success, new RoomData(room.id), room.joinedUsers.Count == 0 ? null : room.joinedUsers.ToArray());
+                : new LiveRoomInfoEvent(Success, new RoomData(room.id, room.maxUsers), room.joinedUsers.Count == 0 ? null : room.joinedUsers.ToArray());
             Queue(() => roomListeners.ForEach(listener => listener.onGetLiveRoomInfoDone(answer)));
         }
 
@@ -108,10 +108,10 @@ namespace com.shephertz.app42.gaming.multiplayer.client
                 joinedRoom = room.id;
                 foreach (var subscriber in room.subscribers)
                 {
-                    subscriber.Queue(() => subscriber.notifyListeners.ForEach(listener => listener.onUserJoinedRoom(new RoomData(room.id), user)));
+                    subscriber.Queue(() => subscriber.notifyListeners.ForEach(listener => listener.onUserJoinedRoom(new RoomData(room.id, room.maxUsers), user)));
                 }
             }
-            var answer = new RoomEvent(result, room == null ? null : new RoomData(room.id));
+            var answer = new RoomEvent(result, room == null ? null : new RoomData(room.id, room.maxUsers));
             Queue(() => roomListeners.ForEach(listener => listener.onJoinRoomDone(answer)));
         }
 
@@ -122,7 +122,7 @@ namespace com.shephertz.app42.gaming.multiplayer.client
             {
                 room.subscribers.Add(this);
             }
-            var answer = new RoomEvent(room == null ? NotFound : Success, room == null ? null : new RoomData(room.id));
+            var answer = new RoomEvent(room == null ? NotFound : Success, room == null ? null : new RoomData(room.id, room.maxUsers));
             Queue(() => roomListeners.ForEach(listener => listener.onSubscribeRoomDone(answer)));
         }
 

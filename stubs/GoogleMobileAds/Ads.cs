@@ -1,7 +1,8 @@
 /*
- * Stand-in for Google Mobile Ads (GoogleMobileAds.Api): banner, interstitial and rewarded video ads. Every load
- * succeeds and its result arrives on a later frame (Admob subscribes to the events after LoadAd); nothing is
- * drawn. A loaded rewarded video, when shown, plays through: opening, started, rewarded, closed.
+ * Stand-in for Google Mobile Ads (GoogleMobileAds.Api): banner, interstitial and rewarded video ads. A load
+ * succeeds (or, while the host sets AdsHost.FailLoads, an interstitial or video load fails) and its result arrives
+ * on a later frame (Admob subscribes to the events after LoadAd); nothing is drawn. A loaded rewarded video,
+ * when shown, plays through: opening, started, rewarded, closed.
  */
 using System;
 
@@ -71,7 +72,18 @@ namespace GoogleMobileAds.Api
 
         public void LoadAd(AdRequest request)
         {
-            AdsHost.Later(() => OnAdLoaded?.Invoke(this, EventArgs.Empty));
+            AdsHost.Later(() =>
+            {
+                if (AdsHost.FailLoads)
+                    OnAdFailedToLoad?.Invoke(this, new AdFailedToLoadEventArgs());
+                else
+                    OnAdLoaded?.Invoke(this, EventArgs.Empty);
+            });
+        }
+
+        // Nothing is held for an ad here, so there is nothing to let go.
+        public void Destroy()
+        {
         }
     }
 
@@ -108,6 +120,11 @@ namespace GoogleMobileAds.Api
         {
             AdsHost.Later(() =>
             {
+                if (AdsHost.FailLoads)
+                {
+                    OnAdFailedToLoad?.Invoke(this, new AdFailedToLoadEventArgs());
+                    return;
+                }
                 loaded = true;
                 OnAdLoaded?.Invoke(this, EventArgs.Empty);
             });

@@ -12,6 +12,8 @@ namespace GoogleMobileAds.Api
     {
         // Whether a shown rewarded video is watched to the end (and so rewards); false: the viewer closes it early.
         public static bool CompleteVideos = true;
+        // Whether interstitial and rewarded video loads fail, as they do offline.
+        public static bool FailLoads;
 
         internal static RewardBasedVideoAd rewardBasedVideo;
         static readonly List<KeyValuePair<int, Action>> pending = new List<KeyValuePair<int, Action>>();
@@ -40,6 +42,7 @@ namespace GoogleMobileAds.Api
         static void Reset()
         {
             CompleteVideos = true;
+            FailLoads = false;
             rewardBasedVideo = null;
             pending.Clear();
         }

@@ -75,6 +75,9 @@ namespace UnityEngine
             return coroutine;
         }
 
+        public void Invoke(string methodName, float time) =>
+            Host.timers.Add(new InvokeTimer(this, methodName, Time.time + time, 0f));
+
         public void InvokeRepeating(string methodName, float time, float repeatRate) =>
             Host.timers.Add(new InvokeTimer(this, methodName, Time.time + time, repeatRate));
 

@@ -68,11 +68,19 @@ public class MultiplayerTests
         Assert.Equal(new Vector3(-2, 1, 0), Other);
     }
 
-    [Fact]
-    public void CreatesItsOwnRoomWhenTheListedOnesAreEmpty()
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void CreatesItsOwnRoomWhenTheListedOnesAreEmptyOrFull(bool full)
     {
         Start();
-        string room = RoomOfAnotherPlayer(WarpHost.NewClient(), false);
+        string room = RoomOfAnotherPlayer(WarpHost.NewClient(), full);
+        if (full)
+        {
+            var third = WarpHost.NewClient();
+            third.Connect("third");
+            third.JoinRoom(room);
+        }
         Host.Run(0.2f);
         Assert.Contains("onCreateRoomDone : 0", Debug);
         Assert.NotNull(WarpHost.JoinedRoom(WarpClient.GetInstance()));

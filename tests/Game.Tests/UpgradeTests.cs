@@ -1,5 +1,6 @@
 // Issue 6: the armory shop, the old upgrade screen and the rewarded videos, played from the start.
 using System;
+using System.Reflection;
 using GoogleMobileAds.Api;
 using TMPro;
 using UnityEngine;
@@ -106,6 +107,7 @@ public class UpgradeTests
         Assert.Equal("Max", Tmp("VlUpgradeNave"));
         TestHost.Click("UpNaveModalConfirmation");
         Assert.Equal("This ship is at its maximum level", Modal.valorUpgrade.text);
+        Assert.Equal(LocalizationManager.instance.GetWord("InfoNave1"), Modal.Info.text);
         TestHost.Click("Button1");
         Assert.Equal((2, 10005 - first - second), (Save.LevelSpaceShip1, Save.coins));
         NoErrors();
@@ -246,6 +248,28 @@ public class UpgradeTests
         Host.Run(1);
         Assert.Equal(5, Save.coins);
         Assert.False(Shown("moeda_particula(Clone)"));
+        NoErrors();
+    }
+
+    [Fact]
+    public void FailedAdLoadsRetryAfterAPauseAndVideoHandlersAreAddedOnce()
+    {
+        EnterShop();
+        LetCooldownPass();
+        Offer();
+        TestHost.Click("botaoReward");
+        Host.Run(1);
+        var loaded = typeof(RewardBasedVideoAd).GetField("OnAdLoaded", BindingFlags.Instance | BindingFlags.NonPublic);
+        Assert.Single(((Delegate)loaded.GetValue(RewardBasedVideoAd.Instance)).GetInvocationList());
+
+        AdsHost.FailLoads = true;
+        Admob.instance.RequestInterstitial();
+        Admob.instance.RequestRewardBasedVideo();
+        Host.Run(1);
+        Assert.Equal(("Falha ao carregar", "Falha ao carregar"), (Admob.instance.status_inter, Admob.instance.status_video));
+        AdsHost.FailLoads = false;
+        Host.Run(30);
+        Assert.Equal(("Carregado", "Carregado"), (Admob.instance.status_inter, Admob.instance.status_video));
         NoErrors();
     }
 
