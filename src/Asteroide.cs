@@ -165,7 +165,7 @@ public class Asteroide : MonoBehaviour
                 atual = true;
             }
 
-            if (viewPos.x < 0.05f && viewPos.x > 1.05f && viewPos.y <  0.05f && viewPos.y < 1.05f)
+            if (viewPos.x < -0.05f || viewPos.x > 1.05f || viewPos.y <  -0.05f || viewPos.y > 1.05f)
             {
                 atual = false;
             }
@@ -387,7 +387,7 @@ public class Asteroide : MonoBehaviour
 
             float temp;
 
-            if(player.GetComponent<CriaTiros>().delay > 0.1f) {
+            if(player && player.GetComponent<CriaTiros>().delay > 0.1f) {
 
                 temp = player.GetComponent<CriaTiros>().delay;
 

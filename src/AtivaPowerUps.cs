@@ -82,7 +82,7 @@ public class AtivaPowerUps : MonoBehaviour
                 btn_biohazzard.color=new Color(1,1,1,0.2f);
                 txtBioHazzard.color=new Color(1,1,1,0);
             }
-            if(player.GetComponent<Spaceship>().qtd_freeze>0 && !freeze_ativado) {
+            if(CrossPlatformInputManager.GetButton("Freeze") && player.GetComponent<Spaceship>().qtd_freeze>0 && !freeze_ativado) {
                 Debug.Log("freeze pressed");
                 enemys=GameObject.FindGameObjectsWithTag("enemy");
                 for(int i = 0; i < enemys.Length; i++)
@@ -131,7 +131,7 @@ public class AtivaPowerUps : MonoBehaviour
                     freeze_ativado=false;
                 }
             }
-            if(player.GetComponent<Spaceship>().qtd_destroitudo>0 && !destroitudo_ativado) {
+            if(CrossPlatformInputManager.GetButton("DestroiTudo") && player.GetComponent<Spaceship>().qtd_destroitudo>0 && !destroitudo_ativado) {
                 enemys=GameObject.FindGameObjectsWithTag("enemy");
                 asteroides=GameObject.FindGameObjectsWithTag("asteroide");
                 misseis=GameObject.FindGameObjectsWithTag("missil");

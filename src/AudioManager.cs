@@ -73,7 +73,6 @@ public class AudioManager : MonoBehaviour
         if(tocaefeito==true && tocandoefeito==false) {
            
             PlayLasers(laser,time_efeito);
-            tocandoefeito=true;
         }
         
     }
@@ -92,6 +91,7 @@ public class AudioManager : MonoBehaviour
         player=GameObject.FindGameObjectWithTag("Player");
         if(SaveLoadData.instance.sounds && player) {
             TocaLaser.clip=efeitos[index];
+            tocandoefeito=true;
             StartCoroutine(TocaEfeito(time));
         }
     }

@@ -34,7 +34,7 @@ public class Bullet : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if(rb.velocity.magnitude < target.GetComponent<Spaceship>().maxSpeed * 2) {
+        if(target && rb.velocity.magnitude > target.GetComponent<Spaceship>().maxSpeed * 2) {
             rb.velocity = Vector3.ClampMagnitude(rb.velocity, target.GetComponent<Spaceship>().maxSpeed * 2);
         }   
     }

@@ -10,14 +10,13 @@ public class Controle_texto_pontos : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-       
+        StartCoroutine(KillOnAnimationEnd());
+        StartCoroutine(FadeOutRoutine());
     }
 
     // Update is called once per frame
     void Update()
     {
-        StartCoroutine(KillOnAnimationEnd());
-        StartCoroutine(FadeOutRoutine());
         transform.position=new Vector2(transform.position.x,transform.position.y+0.3f);
     }
 

@@ -136,12 +136,13 @@ public class EnemyControl : MonoBehaviour {
 		Vector3 screenPosition=Camera.main.WorldToViewportPoint(transform.position);
 
 		// Viewport coordinates run from 0 to 1 across the camera view, so the ship counts as on
-		// screen only once it is 5% inside each edge; entrou_tela stays true from then on.
+		// screen only once it is 5% inside each edge; entrou_tela stays true from then on, and
+		// once the ship is 5% past any edge it is destroyed.
 		if(screenPosition.x >= 0.05f && screenPosition.x <= 0.95f && screenPosition.y >= 0.05f && screenPosition.y <= 0.95f){
 			entrou_tela=true;
 			atual = true;
 		}
-		if(screenPosition.x < 0.05f && screenPosition.x > 1.05f && screenPosition.y < 0.05f && screenPosition.y < 1.05f ){
+		if(screenPosition.x < -0.05f || screenPosition.x > 1.05f || screenPosition.y < -0.05f || screenPosition.y > 1.05f ){
 			atual = false;
 		}
 		if (entrou_tela && atual == false) {

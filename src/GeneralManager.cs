@@ -456,7 +456,7 @@ public class GeneralManager : MonoBehaviour
 
             }
         }
-        if (!player)
+        if (!player && !isPause)
 
         {
             StartCoroutine(KillOnAnimationEnd());
@@ -569,6 +569,7 @@ public class GeneralManager : MonoBehaviour
             ads = string.Empty;
         }
         video_view = true;
+        videoReward.gameObject.SetActive(false);
     }
     void CriaObjectivo1()
     {

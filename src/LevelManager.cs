@@ -291,10 +291,10 @@ public class LevelManager : MonoBehaviour
                     if (seleciona_filho >=0 && seleciona_filho <30) {
                         CriaPowerUpEscudo();
                     }
-                    if (seleciona_filho >=31 && seleciona_filho  <60) {
+                    if (seleciona_filho >=30 && seleciona_filho  <60) {
                         CriaPowerUpFreeze();
                     }
-                    if (seleciona_filho >=61 && seleciona_filho <90) {
+                    if (seleciona_filho >=60 && seleciona_filho <90) {
                         CriaPowerUpGunPower();
                     }
                     if (seleciona_filho >=90 && seleciona_filho <=100) {

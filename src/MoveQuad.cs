@@ -83,8 +83,10 @@ public class MoveQuad : MonoBehaviour {
 		}
 	}
 
-	void lateUpdate(){
-		last_position = seguindo.transform.position;
+	void LateUpdate(){
+		if (seguindo) {
+			last_position = seguindo.transform.position;
+		}
 	}
 
 }

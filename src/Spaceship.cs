@@ -192,9 +192,11 @@ public class Spaceship : MonoBehaviour {
 
         saveload.GetComponent<SaveLoadData>().Save();
 
-        // Shield and gun power each last 10 seconds from activation.
+        // Shield, gun power, extra speed and magnet each last 10 seconds from activation.
         escudo_duration = 10f;
 		gunpower_duration = 10f;
+		extraspeed_duration = 10f;
+		magnet_duration = 10f;
 	}
 
 	void LateUpdate ()

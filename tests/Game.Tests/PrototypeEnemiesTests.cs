@@ -189,7 +189,7 @@ public class PrototypeEnemiesTests
         Host.Run(0.1f);
         Assert.Null(GameObject.Find("explosion_control"));
         Assert.Equal(y + 0.3f * 39, points.transform.position.y, 2);
-        Assert.InRange(points.color.a, 0.01f, 0.9f);
+        Assert.Equal(1 - 0.77f / 1.5f, points.color.a, 0.03f);
         Host.Run(0.8f);
         Assert.Null(GameObject.Find("Controle_texto_pontos"));
         Assert.NotNull(GameObject.Find("moeda_particula_control"));

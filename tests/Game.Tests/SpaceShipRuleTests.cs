@@ -63,20 +63,23 @@ public class SpaceShipRuleTests
     }
 
     // Issue 9: the reward must match the "$500 Free?" offer for 70 % to 90 % of the level's health spent.
+    // Issue 19: the game over is set up once, so the offer stays as it was made.
     [Fact]
     public void VideoOfferAndRewardFollowTheShareOfTheLevelSpent()
     {
-        EnterRound();
-        Ship.healthAmount = 0;
-        Host.Run(2.5f);
-        var ads = GameObject.Find("Adsmanager").GetComponent<AdsManager>();
         foreach (var (percent, offer, reward) in new[] { (10, "$100 Free?", 100), (30, "$200 Free?", 200), (60, "$300 Free?", 300), (80, "$500 Free?", 500), (95, "$1K Free?", 1000) })
         {
+            EnterRound();
+            Ship.healthAmount = 0;
+            Host.Run(0.1f);
             Level.TotalLevelHealth = Level.maxLevelHealth * percent / 100;
-            Host.Step();
+            Host.Run(2.4f);
             Assert.Equal(offer, Tmp("txtVideoReward"));
-            Assert.Equal(reward, ads.reward);
+            Assert.Equal(reward, GameObject.Find("Adsmanager").GetComponent<AdsManager>().reward);
         }
+        Level.TotalLevelHealth = 0;
+        Host.Run(2.5f);
+        Assert.Equal("$1K Free?", Tmp("txtVideoReward"));
     }
 
     [Fact]
@@ -88,13 +91,33 @@ public class SpaceShipRuleTests
         Assert.Equal(Ship.max_qtd_biohazzard, Ship.qtd_biohazzard);
         Pick(Level.Escudo);
         Pick(Level.Gun_power);
+        Pick(Level.Magnet);
         Host.Run(6);
+        Assert.True(Ship.magnet_ativado);
         Pick(Level.Escudo);
         Host.Run(6);
         Assert.True(Ship.escudo_ativado);
         Assert.False(Ship.gunpower_ativado);
+        Assert.False(Ship.magnet_ativado);
+        Assert.Null(GameObject.Find("MagnetObject(Clone)"));
         Host.Run(4.1f);
         Assert.False(Ship.escudo_ativado);
+    }
+
+    // Issue 19: an enemy that came into view and flies out of it is removed.
+    [Fact]
+    public void AnEnemyLeavingTheViewIsRemoved()
+    {
+        EnterRound();
+        Level.TotalLevelHealth = Level.maxLevelHealth; // no more spawns
+        Ship.healthAmount = 500;
+        var enemy = Spawn(Level.Enemy1, new Vector3(0, 5, 1));
+        Host.Step();
+        enemy.GetComponent<EnemyControl>().healthAmount = 1000;
+        enemy.transform.position = new Vector3(0, 20, 1);
+        Host.Step();
+        Host.Step();
+        Assert.True(enemy == null);
     }
 
     // Issue 9: EnemyControl.Start picks laser_enemy k+1 for case k, so laser_enemy2 is fired too.

@@ -227,10 +227,13 @@ public class SpaceShipTests
         Assert.True(rock == null);
         Assert.Equal(health - 50, ship.healthAmount);
 
+        Spawn(Level.Enemy1.GetComponent<EnemyControl>().laser_enemy1, new Vector3(8, 15, 1));
+        Host.Step();
         ship.healthAmount = 0;
         Host.Step();
         Host.Step();
         Assert.Null(Player);
+        Host.Step();
         NoErrors();
     }
 
@@ -262,17 +265,24 @@ public class SpaceShipTests
         var moving = Rock(Level.asteroid_level0, new Vector3(5, 0, 1), 1000);
         moving.GetComponent<Rigidbody2D>().velocity = Vector2.left;
         Pick(Level.Freeze);
+        Host.Run(1);
+        Assert.Equal(1, Ship.qtd_freeze);
+        Host.ButtonDown("Freeze");
+        Host.Step();
+        Assert.Equal(0, Ship.qtd_freeze);
         Vector3 frozen = moving.transform.position;
         Host.Run(4.5f);
         Assert.Equal(frozen, moving.transform.position);
         Host.Run(1);
         Assert.NotEqual(frozen, moving.transform.position);
 
-        int kills = Level.abatidos_modo_livre, coins = Level.moedas_modo_livre;
         Rock(Level.asteroid_level2, new Vector3(-5, 5, 1), 1000);
-        Host.Step();
-        int hostiles = Tagged("asteroide").Count(InView);
         Pick(Level.Destroi_tudo);
+        Host.Run(1);
+        Assert.Equal(1, Ship.qtd_destroitudo);
+        int kills = Level.abatidos_modo_livre, coins = Level.moedas_modo_livre, hostiles = Tagged("asteroide").Count(InView);
+        Host.ButtonDown("DestroiTudo");
+        Host.Step();
         Assert.Empty(Tagged("asteroide").Where(InView));
         Assert.Equal(kills + hostiles, Level.abatidos_modo_livre);
         Assert.Equal(coins + hostiles * Level.moedas_enemy_abatido, Level.moedas_modo_livre);
