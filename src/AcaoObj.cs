@@ -22,7 +22,7 @@ public class AcaoObj : MonoBehaviour
     GameObject alvo_spaceship;      //Store a spaceship for searching the target
     Vector3 alvo;                   //Store the target of the spaceship
     Vector3 direcao;                //Store the direction to the target
-    int destruidas;                 //Store the amount of spaceship destroyed
+    static int destruidas;          //Store the amount of spaceship destroyed
     int escaparam;                  //Store the amount of spaceship escaped
 
     public Text destruiu;
@@ -201,7 +201,7 @@ public class AcaoObj : MonoBehaviour
 
         }
         // A spaceship hit by anything other than a spaceship or asteroide destroys both objects,
-        // and the counter field of this object updates the destruiu text, which must be assigned.
+        // and the shared (static) counter updates the destruiu text, which must be assigned.
         if (coll.gameObject.tag == "spaceship" && this.gameObject.tag != "spaceship" && this.gameObject.tag != "asteroide")
         {
             foreach (ContactPoint2D contact in coll.contacts)

@@ -44,7 +44,7 @@ public class ControleProjetil : MonoBehaviour {
 				valido = true;
 			}
 			
-			if(pos_start.y < altura_max_criacao && valido == true){
+			if(pos_start.y < altura_max_criacao && valido == true && Time.time > nextFire){
 				nextFire = Time.time + fireRate;
 				
 				clone = Instantiate(projetil,pos_start,Quaternion.identity); 

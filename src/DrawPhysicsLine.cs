@@ -105,16 +105,16 @@ public class DrawPhysicsLine : MonoBehaviour {
         Vector3 midPoint = (startPos + endPos) / 2;
         col.transform.position = midPoint; 
 
-        // Slope magnitude |dy|/|dx|, made negative for lines going up-left or down-right: (0,0) to
-        // (1,1) gives 1 and 45°, while (0,0) to (-1,1) gives -1 and -45°. A vertical line divides
-        // by zero, giving infinity and 90°.
-        float angle = Mathf.Abs(startPos.y - endPos.y) / Mathf.Abs(startPos.x - endPos.x);
+        // Angle of the slope |dy|/|dx|, made negative for lines going up-left or down-right: (0,0) to
+        // (1,1) gives 45°, while (0,0) to (-1,1) gives -45°. A vertical line gives 90°, and a line
+        // of no length (a tap without a drag) 0°.
+        float angle = Mathf.Atan2(Mathf.Abs(startPos.y - endPos.y), Mathf.Abs(startPos.x - endPos.x));
         if ((startPos.y < endPos.y && startPos.x > endPos.x) || (endPos.y < startPos.y && endPos.x > startPos.x))
         {
             angle *= -1;
         }
        
-        angle = 57.29578f*Mathf.Atan(angle); // Converte o ângulo de radianos para graus (deg = rad * 180/PI ou seja 57.29578)
+        angle = 57.29578f*angle; // Converte o ângulo de radianos para graus (deg = rad * 180/PI ou seja 57.29578)
         
         
         col.transform.Rotate (0, 0, angle);

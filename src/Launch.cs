@@ -1,8 +1,8 @@
 /*
  * Gives the rocket one small upward impulse per press of the left mouse button, read in
  * FixedUpdate. The shoot flag latches after the first physics step with the button held and is
- * cleared on release, so holding the button does not repeat the push; at a fixed step of 0.02 the
- * impulse is (0, 1).
+ * cleared at the first physics step with it up, so holding the button does not repeat the push;
+ * at a fixed step of 0.02 the impulse is (0, 1).
  */
 using UnityEngine;
 
@@ -25,7 +25,7 @@ public class Launch : MonoBehaviour
                 rocket.GetComponent<Rigidbody2D>().AddForce(new Vector2(0, 50) * Time.deltaTime, ForceMode2D.Impulse);
             shoot = true;
         }
-        if (Input.GetMouseButtonUp(0))
+        else
         {
             shoot = false;
         }

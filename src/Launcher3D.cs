@@ -61,12 +61,12 @@ public class Launcher3D : MonoBehaviour
         {
             gravityScale = max_gravity;
         }
-        // Only steps where the height lies in the one-unit band between 200 and 201 switch the
-        // main camera. A rotation of -90 about x makes the camera face +y, toward the rocket
-        // above.
+        // Only the step in which the height passes 200 switches the main camera: the height one
+        // step back (less the velocity times the step) was at most 200. A rotation of -90 about x
+        // makes the camera face +y, toward the rocket above.
         if (rb.transform.position.y > 200)
         {
-            if (rb.transform.position.y < 201)
+            if (rb.transform.position.y - rb.velocity.y * Time.deltaTime <= 200)
             {
                 cam.transform.position = new Vector3(-3.5f, 100, 0);
                 cam.transform.rotation = Quaternion.Euler(-90, 0, 0);

@@ -22,11 +22,11 @@ public class Limites : MonoBehaviour
     void Start()
     {
         EdgeCollider2D edgeCollider = GetComponent<EdgeCollider2D>();
-        Vector2[] newVertices = new Vector2[NumEdges];
-        for (int i = 0; i < NumEdges; i++)
+        Vector2[] newVertices = new Vector2[NumEdges + 1];
+        for (int i = 0; i <= NumEdges; i++)
         {
-            // The 100 points are evenly spaced about 3.6 degrees apart, so point 25 sits at 90
-            // degrees, at (0, 12).
+            // The points are evenly spaced about 3.6 degrees apart, so point 25 sits at 90
+            // degrees, at (0, 12), and point 100 repeats point 0 at 360 degrees, closing the ring.
             float angle = 2 * Mathf.PI * i / NumEdges;
             float x = Radius * Mathf.Cos(angle);
             float y = Radius * Mathf.Sin(angle);

@@ -64,10 +64,8 @@ public class Monster : MonoBehaviour {
                float distance = Vector2.Distance(target.position, transform.position);    // euclidean distance
 
             speed = distance / 30f;
-            // This compares each object's distance from the world origin, not their distance from
-            // each other; with a height of 10, the enemy is removed once those distances differ by
-            // more than 50.
-            if (Mathf.Abs(target.GetComponent<Transform>().position.magnitude - transform.position.magnitude) > height*5)
+            // With a height of 10, the enemy is removed once it is more than 50 from the player.
+            if (distance > height*5)
             {
                 Destroy(this.gameObject);
             }
@@ -101,9 +99,8 @@ public class Monster : MonoBehaviour {
     {
         if (target && Time.time > nextFire)
         {
-            // Uses the same origin-distance difference, so with a height of 10 the enemy shoots
-            // only while that difference is under 5.
-            if (Mathf.Abs(target.GetComponent<Transform>().position.magnitude - transform.position.magnitude) < height / 2)    
+            // With a height of 10 the enemy shoots only while the player is within 5.
+            if (Vector2.Distance(target.position, transform.position) < height / 2)    
             {
                 GameObject shot = Instantiate(bullet, transform.position, Quaternion.identity);
                 // The next shot waits a full fireRate interval after this one.

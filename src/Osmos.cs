@@ -97,9 +97,10 @@ public class Osmos : MonoBehaviour {
     {
         if (coll.gameObject.tag == "cell")
         {
-            // Uses >= where the entry used >; at equal sizes both ratios match, so gain and loss
-            // are equal and the branch choice changes no amounts.
-            if (osmos_size >= outro_size)
+            // Compares the two sizes as they are now, since the stored ones describe the latest
+            // entry. Uses >= where the entry used >; at equal sizes both ratios match, so gain and
+            // loss are equal and the branch choice changes no amounts.
+            if (this.GetComponent<Renderer>().bounds.size.x * this.gameObject.transform.localScale.x >= coll.gameObject.GetComponent<Renderer>().bounds.size.x * coll.gameObject.transform.localScale.x)
             {
                 // Shrinks and grows all three axes by the same amount each step, only while the
                 // loser's x scale is still positive.

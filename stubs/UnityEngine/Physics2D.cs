@@ -437,7 +437,7 @@ namespace UnityEngine
     {
         private Vector3 acceleration;
 
-        private Vector3 velocity;
+        public Vector3 velocity { get; set; }
 
         public bool useGravity { get; set; } = true;
 

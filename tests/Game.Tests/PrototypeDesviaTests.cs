@@ -113,4 +113,33 @@ public class PrototypeDesviaTests
         Assert.True(gameOver.enabled && gameOver.text == "Game Over" && Time.timeScale == 0);
         Assert.DoesNotContain(TestHost.Output, output => output.StartsWith("error:"));
     }
+
+    [Fact]
+    public void ATapWithoutADragLeavesAnUnturnedLine()
+    {
+        TestHost.Start();
+        Host.LoadScene("Desvia");
+        Finger(3, 3); Lift();
+        Assert.True(GameObject.Find("Collider").transform.rotation == Quaternion.identity);
+    }
+
+    [Fact]
+    public void DeflectedMeteorsCountTheShipsTheyDestroy()
+    {
+        TestHost.Start();
+        Host.LoadScene("Desvia");
+        meteorPrefab = Camera.main.GetComponent<ControleObjetos>().asteroid;
+        var counts = new Text[2];
+        for (int i = 0; i < 2; i++)
+        {
+            var ship = new GameObject("ship");
+            ship.tag = "spaceship";
+            ship.AddComponent<CircleCollider2D>().transform.position = new Vector3(4 * i, 5);
+            var meteor = Meteor(4 * i, 5.5f);
+            meteor.tag = "alterado";
+            counts[i] = meteor.GetComponent<AcaoObj>().destruiu;
+            Host.Step();
+        }
+        Assert.Equal(int.Parse(counts[0].text) + 1, int.Parse(counts[1].text));
+    }
 }

@@ -22,10 +22,14 @@ public class PrototypeEnemiesTests
     {
         var monster = Load("Monster");
         var player = GameObject.Find("Player");
-        Host.Run(0.5f);
+        Object.Destroy(GameObject.Find("CreateEnemys"));
+        Host.Run(0.1f);
+        Assert.Empty(GameObject.FindGameObjectsWithTag("projetil")); // 22 apart: out of its range of 16
+        Host.Run(0.4f);
         Vector2 toPlayer = (player.transform.position - monster.transform.position).normalized;
         Assert.True(toPlayer.x * monster.transform.up.x + toPlayer.y * monster.transform.up.y > 0.9f);
         Assert.True(Distance(monster, player) < 21f);
+        Host.Run(1f);
         var bullet = GameObject.FindGameObjectWithTag("projetil");
         Assert.True(bullet.transform.right.y < -0.99f);
     }
@@ -151,11 +155,14 @@ public class PrototypeEnemiesTests
     {
         var ring = Load("Limites");
         var crystal = GameObject.Find("cristal");
+        // A small crystal where the ring's last and first points meet.
+        var gap = Object.Instantiate(crystal, ring.transform.position + Quaternion.Euler(0, 0, -1.8f) * new Vector3(10.9f, 0), Quaternion.identity);
+        gap.transform.localScale = new Vector3(0.2f, 0.2f, 0.2f);
         Host.Run(0.6f);
         Assert.Equal(1f - 0.002f * 30, ring.transform.localScale.x, 3);
-        Assert.True(crystal != null);
+        Assert.True(crystal != null && gap != null);
         Host.Run(0.4f);
-        Assert.True(crystal == null);
+        Assert.True(crystal == null && gap == null);
         Assert.NotNull(GameObject.Find("explosion(Clone)"));
     }
 

@@ -52,4 +52,18 @@ public class PrototypeOsmosTests
         Assert.True(stick.InputVector == Vector3.zero);
         Assert.DoesNotContain(TestHost.Output, line => line.StartsWith("error:"));
     }
+
+    [Fact]
+    public void ALargerCellStillWinsWhenASmallerOneAlsoEnters()
+    {
+        TestHost.Start();
+        Host.LoadScene("Osmos");
+        var large = GameObject.Find("cell4");
+        GameObject.Find("osmos").GetComponent<Rigidbody2D>().velocity = new Vector2(2, 0);
+        large.transform.position = new Vector3(1, 0);
+        Host.Step();
+        GameObject.Find("cell1").transform.position = new Vector3(-0.5f, 0);
+        Host.Run(0.1f);
+        Assert.True(large.transform.localScale.x > 1.8f);
+    }
 }

@@ -55,6 +55,17 @@ public class PrototypeRocketsTests
         Host.Step();
         Tap(new Vector2(600, 1200));
         Assert.Equal(2f, body.velocity.y, 3);
+
+        // A release in a frame with no physics step (time stopped) still frees the next press.
+        Host.Press(new Vector2(600, 1200));
+        Host.Step();
+        Time.timeScale = 0;
+        Host.Release();
+        Host.Step();
+        Time.timeScale = 1;
+        Host.Step();
+        Tap(new Vector2(600, 1200));
+        Assert.Equal(4f, body.velocity.y, 3);
     }
 
     [Fact]
@@ -75,5 +86,15 @@ public class PrototypeRocketsTests
         Assert.Equal(new Vector3(-3.5f, 100, 0), Camera.main.transform.position);
         Assert.True(Camera.main.transform.forward.y > 0.999f);
         Assert.Contains("log: feito", TestHost.Output);
+    }
+
+    [Fact]
+    public void Launcher3DMovesTheMainCameraBelowARocketPassing200InOneStep()
+    {
+        var rocket = Load("Launcher3D");
+        rocket.GetComponent<Launcher3D>().thrust = 100; // passes 200 at over 3 units a step
+        Host.Run(3);
+        Assert.True(rocket.transform.position.y > 201f);
+        Assert.Equal(new Vector3(-3.5f, 100, 0), Camera.main.transform.position);
     }
 }
