@@ -33,9 +33,8 @@ public class Osmos : MonoBehaviour {
         if (coll.gameObject.tag == "cell")
         {
             
-            // The width used here is the rendered world width times the local x scale.
-            osmos_size = this.GetComponent<Renderer>().bounds.size.x * this.gameObject.transform.localScale.x;
-            outro_size = coll.gameObject.GetComponent<Renderer>().bounds.size.x * coll.gameObject.transform.localScale.x;
+            osmos_size = Tamanho(this.gameObject);
+            outro_size = Tamanho(coll.gameObject);
             // rel_outro_size and rel_osmos_size are only written to the log.
             rel_outro_size = coll.gameObject.GetComponent<Renderer>().bounds.size.x / coll.gameObject.transform.localScale.x;
             Debug.Log("Rel outro = " + rel_outro_size);
@@ -93,6 +92,12 @@ public class Osmos : MonoBehaviour {
         }
     }
 
+    // The width used here is the rendered world width times the local x scale.
+    float Tamanho(GameObject celula)
+    {
+        return celula.GetComponent<Renderer>().bounds.size.x * celula.transform.localScale.x;
+    }
+
     void OnTriggerStay2D(Collider2D coll)
     {
         if (coll.gameObject.tag == "cell")
@@ -100,7 +105,7 @@ public class Osmos : MonoBehaviour {
             // Compares the two sizes as they are now, since the stored ones describe the latest
             // entry. Uses >= where the entry used >; at equal sizes both ratios match, so gain and
             // loss are equal and the branch choice changes no amounts.
-            if (this.GetComponent<Renderer>().bounds.size.x * this.gameObject.transform.localScale.x >= coll.gameObject.GetComponent<Renderer>().bounds.size.x * coll.gameObject.transform.localScale.x)
+            if (Tamanho(this.gameObject) >= Tamanho(coll.gameObject))
             {
                 // Shrinks and grows all three axes by the same amount each step, only while the
                 // loser's x scale is still positive.
