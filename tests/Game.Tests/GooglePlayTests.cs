@@ -1,4 +1,4 @@
-// Issue 7, job 1: GooglePlay's buttons on the menu against the sign-in stand-in.
+// GooglePlay's buttons on the menu against the sign-in stand-in.
 using System.Linq;
 using UnityEngine;
 using Xunit;

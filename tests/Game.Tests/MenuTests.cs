@@ -1,4 +1,4 @@
-// Issue 4: the loading screen, the menu, music and sound, the language and the saved progress, played from the start.
+// The loading screen, the menu, music and sound, the language and the saved progress, played from the start.
 using System;
 using System.Collections.Generic;
 using System.IO;

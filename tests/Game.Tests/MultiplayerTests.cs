@@ -1,4 +1,4 @@
-// Issue 7, job 2: the multiplayer scene's Controle2D and its AppWarp Listener on the in-process server stand-in, with
+// The multiplayer scene's Controle2D and its AppWarp Listener on the in-process server stand-in, with
 // a second client as the other player; then the Listener's choice of room and its skipping of its own messages.
 using com.shephertz.app42.gaming.multiplayer.client;
 using com.shephertz.app42.gaming.multiplayer.client.events;

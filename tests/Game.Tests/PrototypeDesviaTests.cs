@@ -1,4 +1,4 @@
-// Issue 8 part 2: the Desvia (deflect) prototype, played in the scene the start builds.
+// The Desvia (deflect) prototype, played in the scene the start builds.
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,4 +1,4 @@
-// Issue 8 part 4: the enemies and effects prototypes, played in the scene "Enemies" the start builds.
+// The enemies and effects prototypes, played in the scene "Enemies" the start builds.
 using System.Linq;
 using UnityEngine;
 using TMPro;

@@ -1,4 +1,4 @@
-// Issue 8 part 1: the Osmos prototype, played in the scene the start builds.
+// The Osmos prototype, played in the scene the start builds.
 using System.Linq;
 using UnityEngine;
 using Xunit;

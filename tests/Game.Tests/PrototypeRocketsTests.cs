@@ -1,4 +1,4 @@
-// Issue 8 part 3: the rocket prototypes, flown in the scene "Rockets" the start builds.
+// The rocket prototypes, flown in the scene "Rockets" the start builds.
 using UnityEngine;
 using Xunit;
 

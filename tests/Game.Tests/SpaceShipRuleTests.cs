@@ -1,4 +1,4 @@
-// Issue 5's rules of the free-mode round, and issue 9's mends (the homing missile's is held by SpaceShipTests'
+// The rules of the free-mode round and its mended slips (the homing missile's is held by SpaceShipTests'
 // MissileAndEnemyBulletTakeHealthAndARammingAsteroidTakes50).
 using System.Linq;
 using System.Reflection;
@@ -30,7 +30,7 @@ public class SpaceShipRuleTests
         Assert.Equal(1, Level.dano);
     }
 
-    // Issue 14: a missile gets the health and damage of the saved adaptive level.
+    // A missile gets the health and damage of the saved adaptive level.
     [Fact]
     public void MissileHealthAndDamageFollowTheSavedAdaptiveLevel()
     {
@@ -62,8 +62,8 @@ public class SpaceShipRuleTests
         Assert.Equal(4, save.nivel_adaptativo);
     }
 
-    // Issue 9: the reward must match the "$500 Free?" offer for 70 % to 90 % of the level's health spent.
-    // Issue 19: the game over is set up once, so the offer stays as it was made.
+    // The reward must match the "$500 Free?" offer for 70 % to 90 % of the level's health spent.
+    // The game over is set up once, so the offer stays as it was made.
     [Fact]
     public void VideoOfferAndRewardFollowTheShareOfTheLevelSpent()
     {
@@ -104,7 +104,7 @@ public class SpaceShipRuleTests
         Assert.False(Ship.escudo_ativado);
     }
 
-    // Issue 19: an enemy that came into view and flies out of it is removed.
+    // An enemy that came into view and flies out of it is removed.
     [Fact]
     public void AnEnemyLeavingTheViewIsRemoved()
     {
@@ -120,7 +120,7 @@ public class SpaceShipRuleTests
         Assert.True(enemy == null);
     }
 
-    // Issue 9: EnemyControl.Start picks laser_enemy k+1 for case k, so laser_enemy2 is fired too.
+    // EnemyControl.Start picks laser_enemy k+1 for case k, so laser_enemy2 is fired too.
     [Fact]
     public void EnemiesFireEachOfTheirFiveLasers()
     {

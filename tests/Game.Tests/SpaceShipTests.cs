@@ -1,4 +1,4 @@
-// Issue 5: the free-mode round (scene "SpaceShip"), reached from the menu's freeGame and played as a player would.
+// The free-mode round (scene "SpaceShip"), reached from the menu's freeGame and played as a player would.
 using System.Collections.Generic;
 using System.Linq;
 using TMPro;

@@ -1,4 +1,4 @@
-// Issue 6: the armory shop, the old upgrade screen and the rewarded videos, played from the start.
+// The armory shop, the old upgrade screen and the rewarded videos, played from the start.
 using System;
 using System.Reflection;
 using GoogleMobileAds.Api;
