@@ -115,10 +115,9 @@ public class ModalFimJogo : MonoBehaviour {
     {
         Sprite SpriteToUse = null;
 
-        string Title = string.Empty;
         ModalFimJogoManager.MessageBox(
             SpriteToUse,
-            Title.ToString(),
+            string.Empty,
             "Please hit ok.",
             new UnityEngine.Events.UnityAction(TestYesFunction),
             new UnityEngine.Events.UnityAction(TestNoFunction),

@@ -39,8 +39,8 @@ public class MoveQuad : MonoBehaviour {
 
 		seguindo = GameObject.FindGameObjectWithTag("Player");
 
-		((Renderer)GetComponent<MeshRenderer> ()).sortingLayerName = "Fundos";
-		((Renderer)GetComponent<MeshRenderer> ()).sortingOrder = orderinlayer;
+		GetComponent<MeshRenderer> ().sortingLayerName = "Fundos";
+		GetComponent<MeshRenderer> ().sortingOrder = orderinlayer;
 
 	}
 

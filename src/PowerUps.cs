@@ -51,7 +51,7 @@ public class PowerUps : MonoBehaviour
 		// The name is captured once. The switch below only matches names with the "(Clone)" suffix
 		// that Instantiate gives copies. Any other name applies no effect, but the pickup is still
 		// destroyed.
-		powerupname = (gameObject.name).ToString ();
+		powerupname = gameObject.name;
 	}
 
 	void LateUpdate () {}
