@@ -114,7 +114,7 @@ public class DrawPhysicsLine : MonoBehaviour {
             angle *= -1;
         }
        
-        angle = 57.29578f*angle; // Converte o ângulo de radianos para graus (deg = rad * 180/PI ou seja 57.29578)
+        angle = Mathf.Rad2Deg*angle; // Converte o ângulo de radianos para graus (deg = rad * 180/PI ou seja 57.29578)
         
         
         col.transform.Rotate (0, 0, angle);
