@@ -4,9 +4,6 @@ using GooglePlayGames;
 public class GooglePlay : MonoBehaviour
 {
     public GUISkin skin;
-    static System.Action<bool> rz;
-    static System.Action<bool> sa;
-    static System.Action<bool> sb;
     string leaderboard = "YOUR_LEADERBOARD_ID";
     string achievement = "Your unique achievement id";
     string incremental = "Your unique achievement id";

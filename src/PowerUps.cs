@@ -7,7 +7,6 @@
  * Spaceship's cap.
  */
 using UnityEngine;
-using System.Collections.Generic;
 using UnityEngine.UI;
 
 public class PowerUps : MonoBehaviour 
@@ -35,9 +34,6 @@ public class PowerUps : MonoBehaviour
 	private float spriteBlinkingTotalTimer;
 	private float spriteBlinkingTotalDuration = 1f;
 	private bool startBlinking;
-	//efeitos
-	static Dictionary<string, int> sg = 
-		new Dictionary<string, int>();
 
 	// Use this for initialization
 	void Start () 

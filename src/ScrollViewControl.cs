@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using System.Collections.Generic;
 using UnityEngine.SceneManagement;
 using TMPro;
 public class ScrollViewControl : MonoBehaviour
@@ -150,7 +149,6 @@ public class ScrollViewControl : MonoBehaviour
     int valor_bonus;
 	int quantidade_bonus;
 
-    static Dictionary<string, int> sh;
 	void Start()
 	{
         starttime = System.DateTime.Now;
