@@ -181,17 +181,17 @@ public class Asteroide : MonoBehaviour
 
         velocity_temp = rb.velocity;
 
-        Vector2 aa = rb.velocity.normalized;
+        Vector2 sentido = rb.velocity.normalized;
 
-        rb.velocity = aa * speed;
+        rb.velocity = sentido * speed;
 
 
    } else {
 
 
-        Vector2 temp = velocity_temp.normalized;
+        Vector2 sentido = velocity_temp.normalized;
 
-        rb.velocity = temp * speed;
+        rb.velocity = sentido * speed;
 
 
    }
@@ -385,22 +385,22 @@ public class Asteroide : MonoBehaviour
 
            void OnTriggerEnter2D(Collider2D coll) {
 
-            float temp;
+            float tempo_impacto;
 
             if(player && player.GetComponent<CriaTiros>().delay > 0.1f) {
 
-                temp = player.GetComponent<CriaTiros>().delay;
+                tempo_impacto = player.GetComponent<CriaTiros>().delay;
 
 
             } else {
 
-                temp = 0.1f;
+                tempo_impacto = 0.1f;
             }
 
 
 				if(SaveLoadData.instance.sounds == true && player) {
 
-                     StartCoroutine(TocaImpacto(temp));
+                     StartCoroutine(TocaImpacto(tempo_impacto));
 					}
 
             }

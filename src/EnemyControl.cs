@@ -181,10 +181,10 @@ public class EnemyControl : MonoBehaviour {
 
 				if (Vector2.Distance ((Vector2)transform.position, (Vector2)target.position) > distance_target) {
 				
-					Vector3 teste = (target.position - transform.position);
+					Vector3 direcao_alvo = (target.position - transform.position);
 					// The push grows with distance: at 8 units with a factor of 15 it is 120 times
 					// deltaTime for that frame.
-					GetComponent<Rigidbody2D> ().AddForceAtPosition ((teste.normalized) * distance*(Random.Range (10f, 20f)) * Time.deltaTime, target.position);
+					GetComponent<Rigidbody2D> ().AddForceAtPosition ((direcao_alvo.normalized) * distance*(Random.Range (10f, 20f)) * Time.deltaTime, target.position);
 				}
 
 		
@@ -195,14 +195,14 @@ public class EnemyControl : MonoBehaviour {
 
 
 				if (distance > distance_target) {
-					Vector3 teste = (target.position - transform.position);
-					GetComponent<Rigidbody2D> ().AddForce ((teste.normalized) * distance * (Random.Range (20f, 50f)) * Time.deltaTime);
+					Vector3 direcao_alvo = (target.position - transform.position);
+					GetComponent<Rigidbody2D> ().AddForce ((direcao_alvo.normalized) * distance * (Random.Range (20f, 50f)) * Time.deltaTime);
 				} else {
-					Vector3 teste = (target.position - transform.position);
+					Vector3 direcao_alvo = (target.position - transform.position);
 					// Inside the radius the push reverses and grows as the gap shrinks: at 4 units
 					// it is 10000 times deltaTime and at 2 units 20000, which keeps Enemy2
 					// hovering near distance_target.
-					GetComponent<Rigidbody2D> ().AddForce ((-teste.normalized)* (40000/distance) * Time.deltaTime);
+					GetComponent<Rigidbody2D> ().AddForce ((-direcao_alvo.normalized)* (40000/distance) * Time.deltaTime);
 				}
 
 
@@ -215,8 +215,8 @@ public class EnemyControl : MonoBehaviour {
 														
 
 				if (Vector2.Distance ((Vector2)transform.position, (Vector2)target.position) > distance_target) {
-					Vector3 teste = (target.position - transform.position);
-					GetComponent<Rigidbody2D> ().AddForceAtPosition ((teste.normalized) * distance*(Random.Range (50f, 100f)) * Time.deltaTime, target.position);
+					Vector3 direcao_alvo = (target.position - transform.position);
+					GetComponent<Rigidbody2D> ().AddForceAtPosition ((direcao_alvo.normalized) * distance*(Random.Range (50f, 100f)) * Time.deltaTime, target.position);
 				}
 
 			}
